@@ -5,7 +5,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Management;
 using System.Net.Sockets;
-using service;
 using ServiceManager;
 
 namespace ServiceManager
@@ -956,7 +955,7 @@ namespace ServiceManager
                 // refreshFlag stays true for the whole refresh. This lets the configure entry
                 // points proceed even while readFinished is false, and it is cleared on both the
                 // success and failure paths.
-                this.refreshFlag = true;
+                refreshFlag = true;
                 this.statusImageForCustomService = false;
                 ConnectingToServer();
                 uiChangeOnSuccess uichangeonsuccessdelegate = new uiChangeOnSuccess(RefreshServerSelection);
@@ -981,7 +980,7 @@ namespace ServiceManager
             }
             catch (Exception)
             {
-                this.refreshFlag = false;
+                refreshFlag = false;
                 refresh.Enabled = true;
             }
            

@@ -198,6 +198,15 @@ namespace ServiceManager
         Label downarrowpicturebox;
         PictureBox communityPicBox;
         Label changeSettingsForServerLabel;
+        public static string[] paramtersForConfigureService = new string[6];
+        public static bool connectionSuccess;
+        public static bool readFinished;
+        public static bool refreshFlag;
+        bool refreshingTheThreeServers;
+        static int sortedDefaultKeyIndex = 0;
+        int nonSortedKeyIndex = -1, nonSortedDefaultKeyIndex = -1;
+        // DES key and IV of the passwords saved in sd.sdf.
+        static byte[] bytes = { 83, 118, 99, 77, 111, 110, 75, 121 };
 
         public Form1()
         {
