@@ -700,7 +700,7 @@ namespace ServiceManager
                     
                     systemDetails sd = new systemDetails();
                     sd.customservices = new LinkedList<string>();
-                    sd.defaultservices = new int[7];
+                    sd.defaultservices = new int[8];
                                                
                     connection connect = new connection();
                     
