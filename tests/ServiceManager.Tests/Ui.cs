@@ -59,6 +59,9 @@ namespace ServiceManager.Tests
             watcher = new System.Windows.Forms.Timer { Interval = 50 };
             watcher.Tick += (s, e) => Answer();
             watcher.Start();
+            // The window keeps its flags in static fields; a new process starts with them cleared.
+            Form1.readFinished = Form1.connectionSuccess = Form1.refreshFlag = false;
+            Application.AddMessageFilter(oneAtATime);
             Form = new Form1();
             Form.Show();
             Until(() => Form1.readFinished && Form1.connectionSuccess);
@@ -147,6 +150,18 @@ namespace ServiceManager.Tests
             };
         }
 
+        /// <summary>Handles each dialog once, after the watcher has returned, so that the message
+        /// boxes the handler opens (e.g. from connect_click) are answered too.</summary>
+        public static Action<Form> Later(Action<Form> handle)
+        {
+            var seen = new HashSet<Form>();
+            return d =>
+            {
+                if (seen.Add(d))
+                    d.BeginInvoke(new Action(() => handle(d)));
+            };
+        }
+
         /// <summary>Adds a server through the Add Server button and waits for the connection to end.</summary>
         public void AddServer(string server, string domain = "", string user = "", string password = "")
         {
@@ -161,6 +176,52 @@ namespace ServiceManager.Tests
             watcher.Stop();
             Form.Close();
             Form.Dispose();
+            Application.RemoveMessageFilter(oneAtATime);
+        }
+
+        readonly OneAtATime oneAtATime = new OneAtATime();
+
+        /// <summary>
+        /// The program changes controls from its worker threads (e.g. ConnectingToServer sets label
+        /// texts and refills the custom grid after its last Invoke). On Mono that races with the
+        /// window's own painting and breaks libgdiplus (double free in GdipDeleteRegion, "GDI+
+        /// status: InvalidParameter" in Region.Exclude). So the window thread handles its next
+        /// message only while no other thread of the process is running (states from /proc).
+        /// </summary>
+        class OneAtATime : IMessageFilter
+        {
+            readonly Thread ui = Thread.CurrentThread;
+            readonly string self = File.ReadAllText("/proc/thread-self/stat").Split(' ')[0];
+
+            public bool PreFilterMessage(ref Message m)
+            {
+                if (Thread.CurrentThread != ui || !OthersRunning())
+                    return false;
+                // Another thread runs: wait until all have been still for a few samples in a row,
+                // so that a worker just waiting for an X reply is not taken for a blocked one.
+                DateTime end = DateTime.Now.AddSeconds(5);
+                for (int still = 0; still < 3 && DateTime.Now < end; still = OthersRunning() ? 0 : still + 1)
+                    Thread.Sleep(1);
+                return false;
+            }
+
+            bool OthersRunning()
+            {
+                foreach (string task in Directory.GetDirectories("/proc/self/task"))
+                {
+                    try
+                    {
+                        string stat = File.ReadAllText(Path.Combine(task, "stat"));
+                        if (Path.GetFileName(task) != self && stat[stat.LastIndexOf(')') + 2] == 'R')
+                            return true;
+                    }
+                    catch (IOException)
+                    {
+                        // The thread has ended.
+                    }
+                }
+                return false;
+            }
         }
     }
 }
