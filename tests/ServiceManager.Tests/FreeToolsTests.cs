@@ -34,5 +34,28 @@ namespace ServiceManager.Tests
                 Assert.NotEqual("bottompanel", label.Parent.Name);
             });
         }
+
+        [Fact]
+        public void RightArrowCyclesThroughThePagesBackToTheFirst()
+        {
+            string marker = Path.Combine(Application.StartupPath, "tools.sdf");
+            File.Delete(marker);
+            Ui.Run(ui =>
+            {
+                ui.Until(() => File.Exists(marker));
+                var right = ui.Get<transparentpicturebox>("rightarrow");
+                var panel = ui.Get<transparentpanel>("ToolsPanel");
+                var tools = ui.Get<transparentpicturebox[]>("Tools");
+                int[] start = ui.Get<int[]>("startlocationarray");
+                ui.Until(() => right.Enabled);
+                for (int press = 0; press < 3; press++)
+                {
+                    ui.Call("rightarrow_MouseClick", right, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                    ui.Until(() => right.Enabled);
+                    Assert.NotNull(panel.GetChildAtPoint(new Point(start[0] + 20, tools[0].Location.Y + 20)));
+                }
+                Assert.Equal(start[0], tools[0].Location.X);
+            });
+        }
     }
 }
