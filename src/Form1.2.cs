@@ -358,7 +358,7 @@ namespace ServiceManager
             leftarrowmousedown = true;
             leftarrowmousehover = false;
             leftarrow.Enabled = false;
-            rightarrow.Enabled = true;
+            rightarrow.Enabled = false;
             countForvariation = 0;
           
             try
@@ -772,9 +772,9 @@ namespace ServiceManager
                                     s = sd.domainname + "/" + sd.servername;
                                     serversInPosition.AddLast(s);
                                 }
-                                noservicestomonitorpanel.Hide();
-                                configurationpanel.Hide();
-                                servicepanel.Show();
+                                // This runs on a worker thread, so the pages change through Invoke.
+                                uiChangeOnSuccess showservicepage = delegate { noservicestomonitorpanel.Hide(); configurationpanel.Hide(); servicepanel.Show(); };
+                                this.Invoke(showservicepage);
                                 uiChangeOnSuccess uichangesuccess = ServerSelectionandChecking;
                                 this.Invoke(uichangesuccess);
                             }
@@ -791,11 +791,16 @@ namespace ServiceManager
                         uiChangeOnSuccess uichange = AddingRemovingRows;
                         this.Invoke(uichange);
                         sortedKeyIndex = sortedDefaultKeyIndex = 0;
-                        serverselectedinconfigpage.Text = GettingKeyForSelectedServer(focusedServer);
-                        serverselectedinviewservicepage.Text = GettingKeyForSelectedServer(focusedServer);
+                        uiChangeOnSuccess showselectedserver = delegate
+                        {
+                            serverselectedinconfigpage.Text = GettingKeyForSelectedServer(focusedServer);
+                            serverselectedinviewservicepage.Text = GettingKeyForSelectedServer(focusedServer);
+                        };
+                        this.Invoke(showselectedserver);
                         if (refreshFlag == false)
                         {
-                            ShowCustomServicePanelinFront();
+                            uiChangeOnSuccess showcustomservices = ShowCustomServicePanelinFront;
+                            this.Invoke(showcustomservices);
                             // Only servers added through the dialog are saved. Servers loaded from
                             // the file are not written back.
                             if (readFinished == true)
@@ -862,7 +867,7 @@ namespace ServiceManager
                 // end, so the panel or the download page appears only while the file is absent. If
                 // toolsinitialized is false or the label has already left bottompanel, the browser
                 // is opened instead. If that fails, a message with the address is shown.
-                if (File.Exists("tools.sdf") == false)
+                if (File.Exists(Application.StartupPath + "\\" + "tools.sdf") == false)
                 {
                     if (string.Compare(morefreetoolslabel.Parent.Name, "bottompanel") == 0 && toolsinitialized == true)
                         
@@ -888,7 +893,7 @@ namespace ServiceManager
                         }
                        
                     }
-                    File.Create(Application.StartupPath + "\\" + "tools.sdf");
+                    File.Create(Application.StartupPath + "\\" + "tools.sdf").Close();
                 }
             }
             catch
@@ -902,6 +907,7 @@ namespace ServiceManager
             {
                 System.Drawing.Graphics g = this.CreateGraphics();
                 System.Drawing.SizeF size = g.MeasureString(s, statuslabelstring.Font);
+                g.Dispose();
                 if (Convert.ToInt32(size.Width) > statuslabelstring.Width)
                 {
                     // This assumes about 6 pixels per character plus 30 pixels of slack. Example:

@@ -518,13 +518,14 @@ namespace ServiceManager
             // comes from settingslabel, so it follows the label when the layout moves.
             LinearGradientBrush lpm1 = new LinearGradientBrush(new Rectangle(7, settingslabel.Location.Y - 4, 518, 23), Color.FromArgb(231, 234, 241), Color.FromArgb(192, 200, 222), lp);
             e.Graphics.FillRectangle(lpm1, 7, settingslabel.Location.Y - 4, configurationpanel.Width - 15, 23);
-            e.Graphics.DrawLine(new Pen(Color.FromArgb(179, 197, 199)), 6, settingslabel.Location.Y + 20, configurationpanel.Width - 9, settingslabel.Location.Y + 20);
-            e.Graphics.DrawRectangle(new Pen(Color.FromArgb(179, 197, 199)), 5, 5, configurationpanel.Width - 13, configurationpanel.Height - 10);
+            using (Pen pen = new Pen(Color.FromArgb(179, 197, 199))) e.Graphics.DrawLine(pen, 6, settingslabel.Location.Y + 20, configurationpanel.Width - 9, settingslabel.Location.Y + 20);
+            using (Pen pen = new Pen(Color.FromArgb(179, 197, 199))) e.Graphics.DrawRectangle(pen, 5, 5, configurationpanel.Width - 13, configurationpanel.Height - 10);
             LinearGradientBrush lpm2 = new LinearGradientBrush(new Rectangle(7, monitorlabel.Location.Y - 7, 518, 25), Color.FromArgb(231, 234, 241), Color.FromArgb(192, 200, 222), lp);
             e.Graphics.FillRectangle(lpm2, 7, monitorlabel.Location.Y - 7, configurationpanel.Width - 15, 25);
-            e.Graphics.DrawLine(new Pen(Color.FromArgb(219, 226, 227)), 6, monitorlabel.Location.Y - 7, configurationpanel.Width - 9, monitorlabel.Location.Y - 7);
-            e.Graphics.DrawLine(new Pen(Color.FromArgb(179, 197, 199)), 6, monitorlabel.Location.Y + 19, configurationpanel.Width - 9, monitorlabel.Location.Y + 19);
-            e.Graphics.DrawLine(new Pen(Color.FromArgb(219, 226, 227)), 15, serverselectedinconfigpage.Location.Y-7, configurationpanel.Width - 15, serverselectedinconfigpage.Location.Y-7);
+            lpm.Dispose(); lpm1.Dispose(); lpm2.Dispose();
+            using (Pen pen = new Pen(Color.FromArgb(219, 226, 227))) e.Graphics.DrawLine(pen, 6, monitorlabel.Location.Y - 7, configurationpanel.Width - 9, monitorlabel.Location.Y - 7);
+            using (Pen pen = new Pen(Color.FromArgb(179, 197, 199))) e.Graphics.DrawLine(pen, 6, monitorlabel.Location.Y + 19, configurationpanel.Width - 9, monitorlabel.Location.Y + 19);
+            using (Pen pen = new Pen(Color.FromArgb(219, 226, 227))) e.Graphics.DrawLine(pen, 15, serverselectedinconfigpage.Location.Y-7, configurationpanel.Width - 15, serverselectedinconfigpage.Location.Y-7);
         }
 
         //Identifies the services running in server(Called during server selection)
@@ -692,9 +693,11 @@ namespace ServiceManager
         private DialogResult messagebox(String s)
         {
             // The box is modal, and the result of ShowDialog is returned to the caller.
-            custommessagebox cm = new custommessagebox();
-            cm.label1.Text = s;
-            return cm.ShowDialog();
+            using (custommessagebox cm = new custommessagebox())
+            {
+                cm.label1.Text = s;
+                return cm.ShowDialog();
+            }
         }
         //Clicking close button
         private void close_Click(object sender, EventArgs e)
@@ -730,9 +733,10 @@ namespace ServiceManager
             LinearGradientMode lp = LinearGradientMode.Vertical;
             LinearGradientBrush lpm1 = new LinearGradientBrush(new Rectangle(7, viewserviceslabel.Location.Y - 4, 518, 23), Color.FromArgb(231, 234, 241), Color.FromArgb(192, 200, 222), lp);
             e.Graphics.FillRectangle(lpm1, 7, viewserviceslabel.Location.Y - 4, servicepanel.Width - 15, 23);
-            e.Graphics.DrawLine(new Pen(Color.FromArgb(179, 197, 199)), 6, viewserviceslabel.Location.Y + 20, configurationpanel.Width - 9, viewserviceslabel.Location.Y + 20);
-            e.Graphics.DrawRectangle(new Pen(Color.FromArgb(179, 197, 199)), 5, 5, servicepanel.Width - 13, servicepanel.Height - 10);
-            e.Graphics.DrawLine(new Pen(Color.FromArgb(219, 226, 227)), 15, serverselectedinviewservicepage.Location.Y - 7, servicepanel.Width - 15, serverselectedinviewservicepage.Location.Y - 7);
+            lpm.Dispose(); lpm1.Dispose();
+            using (Pen pen = new Pen(Color.FromArgb(179, 197, 199))) e.Graphics.DrawLine(pen, 6, viewserviceslabel.Location.Y + 20, configurationpanel.Width - 9, viewserviceslabel.Location.Y + 20);
+            using (Pen pen = new Pen(Color.FromArgb(179, 197, 199))) e.Graphics.DrawRectangle(pen, 5, 5, servicepanel.Width - 13, servicepanel.Height - 10);
+            using (Pen pen = new Pen(Color.FromArgb(219, 226, 227))) e.Graphics.DrawLine(pen, 15, serverselectedinviewservicepage.Location.Y - 7, servicepanel.Width - 15, serverselectedinviewservicepage.Location.Y - 7);
         }
         private void tableLayoutPanel1_Paint(object sender, PaintEventArgs e)
         {
@@ -797,6 +801,7 @@ namespace ServiceManager
             e.Graphics.DrawLine(b, new Point(0, allservicedatagrid.ColumnHeadersHeight), new Point(0, allservicedatagrid.Height));
             e.Graphics.DrawLine(b, new Point(0, allservicedatagrid.Height + 1), new Point(allservicedatagrid.Width + 1, allservicedatagrid.Height + 1));
             e.Graphics.DrawLine(b, new Point(allservicedatagrid.Width + 1, allservicedatagrid.Height + 1), new Point(allservicedatagrid.Width + 1, 0));
+            a.Dispose(); b.Dispose();
         }
         private void customservicepanel_Paint(object sender, PaintEventArgs e)
         {
@@ -808,6 +813,7 @@ namespace ServiceManager
             e.Graphics.DrawLine(b, new Point(0, customservicedatagrid.ColumnHeadersHeight), new Point(0, customservicedatagrid.Height));
             e.Graphics.DrawLine(b, new Point(0, customservicedatagrid.Height + 1), new Point(customservicedatagrid.Width + 1, customservicedatagrid.Height + 1));
             e.Graphics.DrawLine(b, new Point(customservicedatagrid.Width + 1, customservicedatagrid.Height + 1), new Point(customservicedatagrid.Width + 1, 0));
+            a.Dispose(); b.Dispose();
         }      
     }
 }

@@ -152,7 +152,7 @@ namespace ServiceManager
 						// If the jump since the previous match is more than a page, the new row
 						// goes to the top. Otherwise the previous match stays on top. -1 means
 						// this is the first match, so the grid scrolls to row 0.
-						if (nonSortedKeyIndex - nonSortedDefaultKeyIndex > (allservicedatagrid.Height - allservicedatagrid.ColumnHeadersHeight) / allservicedatagrid.Rows[1].Height)
+						if (nonSortedKeyIndex - nonSortedDefaultKeyIndex > (servicedatagrid.Height - servicedatagrid.ColumnHeadersHeight) / servicedatagrid.Rows[1].Height)
 						{
 							servicedatagrid.FirstDisplayedScrollingRowIndex = nonSortedKeyIndex;
 							break;
@@ -264,7 +264,7 @@ namespace ServiceManager
 						serviceString = customservicedatagrid.Rows[sortedKeyIndex].Cells[1].Value.ToString().Substring(10);
 						if (serviceString.StartsWith(e.KeyCode.ToString()))
 						{
-							if (sortedKeyIndex - sortedDefaultKeyIndex == (allservicedatagrid.Height - allservicedatagrid.ColumnHeadersHeight) / allservicedatagrid.Rows[1].Height)
+							if (sortedKeyIndex - sortedDefaultKeyIndex == (customservicedatagrid.Height - customservicedatagrid.ColumnHeadersHeight) / customservicedatagrid.Rows[1].Height)
 							{
 								sortedDefaultKeyIndex = sortedKeyIndex;
 							}
@@ -273,11 +273,11 @@ namespace ServiceManager
 						}
 						else
 						{
+							// The next row no longer starts with the key, so the selection returns
+							// to the first match of the run.
 							if (initialKeyIndex != sortedDefaultKeyIndex)
 							{
-								// Here the anchor steps back by one page instead of returning to
-								// the first match.
-								sortedDefaultKeyIndex -= (allservicedatagrid.Height - allservicedatagrid.ColumnHeadersHeight) / allservicedatagrid.Rows[1].Height;
+								sortedDefaultKeyIndex = initialKeyIndex;
 							}
 							sortedKeyIndex = sortedDefaultKeyIndex;
 							// The unsorted cycle is reset as well, so switching modes starts it
@@ -310,13 +310,14 @@ namespace ServiceManager
 					LinearGradientMode g = LinearGradientMode.Vertical;
 					LinearGradientBrush b = new LinearGradientBrush(e.CellBounds, Color.FromArgb(231, 234, 241), Color.FromArgb(192, 201, 222), g);
 					e.Graphics.FillRectangle(b, e.CellBounds);
+					b.Dispose();
 					e.Paint(e.ClipBounds, (DataGridViewPaintParts.Border | DataGridViewPaintParts.ContentBackground | DataGridViewPaintParts.ContentForeground | DataGridViewPaintParts.ErrorIcon | DataGridViewPaintParts.Focus | DataGridViewPaintParts.SelectionBackground));
 					e.Handled = true;
 				}
 				// Only the last row gets a line under it.
 				if (e.RowIndex == this.allservicedatagrid.RowCount - 1)
 				{
-					e.Graphics.DrawLine(new Pen(Color.FromArgb(227, 232, 242)), e.CellBounds.Left, e.CellBounds.Bottom, e.CellBounds.Right, e.CellBounds.Bottom);
+					using (Pen pen = new Pen(Color.FromArgb(227, 232, 242))) e.Graphics.DrawLine(pen, e.CellBounds.Left, e.CellBounds.Bottom, e.CellBounds.Right, e.CellBounds.Bottom);
 				}
 			}
 			catch
@@ -332,12 +333,13 @@ namespace ServiceManager
 					LinearGradientMode g = LinearGradientMode.Vertical;
 					LinearGradientBrush b = new LinearGradientBrush(e.CellBounds, Color.FromArgb(231, 234, 241), Color.FromArgb(192, 201, 222), g);
 					e.Graphics.FillRectangle(b, e.CellBounds);
+					b.Dispose();
 					e.Paint(e.ClipBounds, (DataGridViewPaintParts.Border | DataGridViewPaintParts.ContentBackground | DataGridViewPaintParts.ContentForeground | DataGridViewPaintParts.ErrorIcon | DataGridViewPaintParts.Focus | DataGridViewPaintParts.SelectionBackground));
 					e.Handled = true;
 				}
 				if (e.RowIndex == this.customservicedatagrid.RowCount - 1)
 				{
-					e.Graphics.DrawLine(new Pen(Color.FromArgb(227, 232, 242)), e.CellBounds.Left, e.CellBounds.Bottom, e.CellBounds.Right, e.CellBounds.Bottom);
+					using (Pen pen = new Pen(Color.FromArgb(227, 232, 242))) e.Graphics.DrawLine(pen, e.CellBounds.Left, e.CellBounds.Bottom, e.CellBounds.Right, e.CellBounds.Bottom);
 				}
 			}
 			catch
@@ -427,6 +429,7 @@ namespace ServiceManager
 				viewallservicepanel.Focus();
 				e.Graphics.DrawArc(darkpen, new Rectangle(0, 0, 4, 4), 180, 90);
 				e.Graphics.DrawArc(darkpen, new Rectangle(viewallservicepanel.Width - 4, 0, 4, 4), 270, 90);
+				lb.Dispose(); lb2.Dispose();
 			}
 			if (customServiceSelected == true)
 			{
@@ -445,7 +448,9 @@ namespace ServiceManager
 				viewcustomservicepanel.Focus();
 				e.Graphics.DrawArc(lightpen, new Rectangle(0, 0, 4, 4), 180, 90);
 				e.Graphics.DrawArc(lightpen, new Rectangle(viewcustomservicepanel.Width - 4, 0, 4, 4), 270, 90);
+				lb1.Dispose(); lb.Dispose();
 			}
+			gp.Dispose(); gp1.Dispose(); darkpen.Dispose(); lightpen.Dispose();
 		}
 
 		private void viewcustomservicepanel_Paint(object sender, PaintEventArgs e)
@@ -480,6 +485,7 @@ namespace ServiceManager
 				viewcustomservicepanel.Focus();
 				e.Graphics.DrawArc(darkpen, new Rectangle(0, 0, 4, 4), 180, 90);
 				e.Graphics.DrawArc(darkpen, new Rectangle(viewcustomservicepanel.Width - 4, 0, 4, 4), 270, 90);
+				lb.Dispose(); lb2.Dispose();
 			}
 			if (allServiceSelected == true)
 			{
@@ -498,7 +504,9 @@ namespace ServiceManager
 				viewallservicepanel.Focus();
 				e.Graphics.DrawArc(lightpen, new Rectangle(0, 0, 4, 4), 180, 90);
 				e.Graphics.DrawArc(lightpen, new Rectangle(viewallservicepanel.Width - 4, 0, 4, 4), 270, 90);
+				lb1.Dispose(); lb.Dispose();
 			}
+			gp.Dispose(); gp1.Dispose(); darkpen.Dispose(); lightpen.Dispose();
 		}
 		private void viewcustomservicespanel_Click(object sender, EventArgs e)
 		{

@@ -576,6 +576,7 @@ namespace ServiceManager
                     {
                     }
                 }
+                rm.ReleaseAllResources();
 
             }
             catch

@@ -27,10 +27,15 @@ namespace ServiceManager.Tests
         {
             Ui.Run(ui =>
             {
+                // The window turns cross-thread checks off; with them on, a control changed from
+                // the connecting thread instead of through Invoke throws.
+                Control.CheckForIllegalCrossThreadCalls = true;
                 ui.AddServer("localhost");
                 var grid = ui.Get<DataGridView>("allservicedatagrid");
                 Assert.Equal(16, grid.RowCount);
                 Assert.True(ui.Get<transparentpanel>("servicepanel").Visible);
+                Assert.True(ui.Get<Panel>("customservicepanel").Visible);
+                Assert.Equal("localhost", ui.Get<Label>("serverselectedinviewservicepage").Text);
                 Assert.Empty(ui.Messages);
             });
         }
