@@ -208,8 +208,8 @@ namespace ServiceManager
 
         private void panel1_Paint(object sender, PaintEventArgs e)
         {
-            e.Graphics.DrawRectangle(new Pen(Color.FromArgb(219, 226, 227)), 1, 1, defaultservicespanel.Width - 2, defaultservicespanel.Height - 2);
-            e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(249, 249, 249)), 2, 2, defaultservicespanel.Width - 3, defaultservicespanel.Height - 3);
+            using (Pen pen = new Pen(Color.FromArgb(219, 226, 227))) e.Graphics.DrawRectangle(pen, 1, 1, defaultservicespanel.Width - 2, defaultservicespanel.Height - 2);
+            using (SolidBrush brush = new SolidBrush(Color.FromArgb(249, 249, 249))) e.Graphics.FillRectangle(brush, 2, 2, defaultservicespanel.Width - 3, defaultservicespanel.Height - 3);
         }
         private void ServicePageServerAddition(int i, string s)
         {
@@ -279,6 +279,7 @@ namespace ServiceManager
             string s = lblsender.Text.ToString();
             Graphics g = this.CreateGraphics();
             SizeF actualsize = g.MeasureString(lblsender.Text, lblsender.Font);
+            g.Dispose();
             p.Controls["label"].Size = labelsize;
             if (s != "")
             {
@@ -295,7 +296,7 @@ namespace ServiceManager
                     {
                         s = s.Remove(s.Length - 1);
                     }
-                    for (int i = 0; i < length - 1; i++)
+                    for (int i = 0; i < 3; i++)
                     {
                         s = s.Insert(s.Length, ".");
                     }
@@ -320,6 +321,7 @@ namespace ServiceManager
             Panel p1 = (Panel)lblsender.Parent;
             Graphics g = this.CreateGraphics();
             SizeF actualsize = g.MeasureString(lblsender.Text, lblsender.Font);
+            g.Dispose();
             string s = lblsender.Text.ToString();
             if (s != "")
             {
@@ -338,7 +340,7 @@ namespace ServiceManager
                     {
                         s = s.Remove(s.Length - 1);
                     }
-                    for (int i = 0; i < length1 - 1; i++)
+                    for (int i = 0; i < 3; i++)
                     {
                         s = s.Insert(s.Length, ".");
                     }
@@ -430,7 +432,9 @@ namespace ServiceManager
                 {
                     Deleteserverform popup = new Deleteserverform();
                     popup.label2.Text = popup.label2.Text + " " + GettingKeyFromHashTable(focusedServer, true) + "?";
-                    if (popup.ShowDialog() == DialogResult.OK)
+                    DialogResult answer = popup.ShowDialog();
+                    popup.Dispose();
+                    if (answer == DialogResult.OK)
                     {
                         statusImageForCustomService = false;
                         if (s != null)

@@ -298,10 +298,10 @@ namespace ServiceManager
             if(connection.i<100)
             {
             statuslabelstring.Text = AppendingStatusString(connection.s);
-            e.Graphics.DrawRectangle(new Pen(Color.FromArgb(85,118,180)), e.ClipRectangle.Left, e.ClipRectangle.Top, e.ClipRectangle.Width - 1, e.ClipRectangle.Height - 1);
-            e.Graphics.DrawRectangle(new Pen(Color.FromArgb(85,118,180)), e.ClipRectangle.Left+4, e.ClipRectangle.Top +4, e.ClipRectangle.Width - 9, e.ClipRectangle.Height -9);
+            using (Pen pen = new Pen(Color.FromArgb(85,118,180))) e.Graphics.DrawRectangle(pen, e.ClipRectangle.Left, e.ClipRectangle.Top, e.ClipRectangle.Width - 1, e.ClipRectangle.Height - 1);
+            using (Pen pen = new Pen(Color.FromArgb(85,118,180))) e.Graphics.DrawRectangle(pen, e.ClipRectangle.Left+4, e.ClipRectangle.Top +4, e.ClipRectangle.Width - 9, e.ClipRectangle.Height -9);
             Rectangle rect = new Rectangle(e.ClipRectangle.Left + 4, e.ClipRectangle.Top + 4, Convert.ToInt32((e.ClipRectangle.Width - 9) * connection.i / 100), e.ClipRectangle.Height - 9);
-            e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(85,118,180)), rect);
+            using (SolidBrush brush = new SolidBrush(Color.FromArgb(85,118,180))) e.Graphics.FillRectangle(brush, rect);
             }
            
           
@@ -711,7 +711,7 @@ namespace ServiceManager
             }
             catch
             { }
-            if (e.RowIndex >= 0)
+            if (e.RowIndex >= 0 && e.ColumnIndex >= 0)
             {
                 // Setting the current cell on mouse down moves the selection to the clicked row
                 // before the context menu opens. The configure action then reads SelectedRows[0]
@@ -760,7 +760,7 @@ namespace ServiceManager
             }
             catch
             { }
-            if (e.RowIndex >= 0)
+            if (e.RowIndex >= 0 && e.ColumnIndex >= 0)
             {
                 customservicedatagrid.CurrentCell = customservicedatagrid.Rows[e.RowIndex].Cells[e.ColumnIndex];
             }
@@ -950,6 +950,7 @@ namespace ServiceManager
 
         private void RefreshSelectedServer()
         {
+            uiChangeOnSuccess enablerefresh = delegate { refresh.Enabled = true; };
             try
             {
                 // refreshFlag stays true for the whole refresh. This lets the configure entry
@@ -964,24 +965,35 @@ namespace ServiceManager
                 this.Invoke(uichangeonsuccessdelegate);
                
                 // Only the grid the dialog was opened from gets its row and scroll position back.
-                if (allservicedatagrid.Visible == true && allServiceDataGridSelected)
+                // This runs on a worker thread, so the grids and the button change through Invoke.
+                uiChangeOnSuccess restoreselection = delegate
                 {
-                    allservicedatagrid.Rows[selectedRow].Selected = true;
-                    allservicedatagrid.FirstDisplayedScrollingRowIndex = displayedRowIndex;
-                }
-                    
-                if (allservicedatagrid.Visible == false && !allServiceDataGridSelected)
-                {
-                    customservicedatagrid.Rows[selectedRow].Selected = true;
-                    customservicedatagrid.FirstDisplayedScrollingRowIndex = displayedRowIndex;
-                }
+                    if (allservicedatagrid.Visible == true && allServiceDataGridSelected)
+                    {
+                        allservicedatagrid.Rows[selectedRow].Selected = true;
+                        allservicedatagrid.FirstDisplayedScrollingRowIndex = displayedRowIndex;
+                    }
+
+                    if (allservicedatagrid.Visible == false && !allServiceDataGridSelected)
+                    {
+                        customservicedatagrid.Rows[selectedRow].Selected = true;
+                        customservicedatagrid.FirstDisplayedScrollingRowIndex = displayedRowIndex;
+                    }
+                };
+                this.Invoke(restoreselection);
                 refreshFlag = false;
-                refresh.Enabled = true;
+                this.Invoke(enablerefresh);
             }
             catch (Exception)
             {
                 refreshFlag = false;
-                refresh.Enabled = true;
+                try
+                {
+                    this.Invoke(enablerefresh);
+                }
+                catch
+                {
+                }
             }
            
         }

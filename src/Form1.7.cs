@@ -157,7 +157,7 @@ namespace ServiceManager
         private void minimise_MouseLeave(object sender, EventArgs e)
         {
             if (this.Height > 650)
-                minimise.Image = global::ServiceManager.Properties.Resources.Minimize_Normal;
+                minimise.Image = global::ServiceManager.Properties.Resources.Minimize_125px_Default;
             else
                 minimise.Image = global::ServiceManager.Properties.Resources.Minimize_Normal;
 
@@ -332,7 +332,8 @@ namespace ServiceManager
                 e.Graphics.DrawLine(p2, viewallservicepanel.Bounds.Left - 1, viewallservicepanel.Bounds.Top + 2, viewallservicepanel.Bounds.Left - 1, viewallservicepanel.Bounds.Bottom);
                 e.Graphics.DrawLine(p2, viewallservicepanel.Bounds.Left, viewallservicepanel.Bounds.Bottom, viewallservicepanel.Bounds.Right, viewallservicepanel.Bounds.Bottom);
             }
-
+            p.Dispose();
+            p2.Dispose();
         }
 
         //function to save the changed configs
@@ -364,6 +365,7 @@ namespace ServiceManager
                 {
                     while (serverenum.MoveNext())
                     {
+                        int linestart = sb.Length;
                         try
                         {
                             systemDetails details = (systemDetails)systemInformationHashTable[serverenum.Key];
@@ -413,6 +415,10 @@ namespace ServiceManager
                         }
                         catch
                         {
+                            // A line cut short by the failure is still ended, so the next server
+                            // starts a line of its own.
+                            if (sb.Length != linestart)
+                                sb.AppendLine();
                         }
                     }
                     sb.Append("Refresh:" + refreshtextbox.Text);
@@ -424,7 +430,10 @@ namespace ServiceManager
                 }
                 catch
                 {
+                    // The writer has already emptied the file, so the failure goes on to the
+                    // message below.
                     sw.Close();
+                    throw;
                 }
             }
             catch (Exception)
@@ -600,6 +609,7 @@ namespace ServiceManager
             // The gradient uses a fixed 529 x 35 area, whatever the panel's actual size.
             LinearGradientBrush lgb7 = new LinearGradientBrush(new Rectangle(0, 0, 529, 35), Color.FromArgb(140, 153, 187), Color.FromArgb(74, 88, 125), LGM11);
             e.Graphics.FillRectangle(lgb7, new Rectangle(0, 0, 529, 35));
+            lgb7.Dispose();
         }
 
         //timer used for the refresh interval
@@ -612,9 +622,9 @@ namespace ServiceManager
                     panelclosetimer.Start();
             }
             catch { }
-            // A timed refresh is only started after a successful connection and while at least one
-            // server exists.
-            if (connectionSuccess && systemInformationHashTable.Count != 0)
+            // A timed refresh is only started after a successful connection, while at least one
+            // server exists and no other read or refresh is running.
+            if (readFinished && !refreshFlag && connectionSuccess && systemInformationHashTable.Count != 0)
             {
                 System.Threading.Thread t3 = new System.Threading.Thread(RefreshTimerTickEvent);
                 t3.Start();
@@ -737,17 +747,21 @@ namespace ServiceManager
                 {
                     // The interval must be 3 to 60 minutes. Setting the clamped text raises
                     // TextChanged again, which restarts this timer, so the corrected value is
-                    // applied on a later tick.
-                    if (Convert.ToInt32(refreshtextbox.Text) < 3 || Convert.ToInt32(refreshtextbox.Text) > 60)
+                    // applied on a later tick. Pasted text that is no number, or too long a
+                    // number, counts as 0 and is reset to 3.
+                    int minutes;
+                    if (!int.TryParse(refreshtextbox.Text, out minutes))
+                        minutes = 0;
+                    if (minutes < 3 || minutes > 60)
                     {
                         keypresstimer.Stop();
                         keyPressTimerEnabled = 0;
                         messagebox("The refresh interval should lie between 3-60 minutes");
-                        if (Convert.ToInt32(refreshtextbox.Text) < 3)
+                        if (minutes < 3)
                         {
                             refreshtextbox.Text = Convert.ToString(3);
                         }
-                        if (Convert.ToInt32(refreshtextbox.Text) > 60)
+                        if (minutes > 60)
                         {
                             refreshtextbox.Text = Convert.ToString(60);
                         }
@@ -788,6 +802,8 @@ namespace ServiceManager
                 System.Drawing.Rectangle imagerect = backgroundpanel.Bounds;
                 System.Drawing.Point p = backgroundpanel.PointToScreen(imagerect.Location);
 
+                if (originalimage != null)
+                    originalimage.Dispose();
                 originalimage = new Bitmap(imagerect.Width, imagerect.Height);
                 using (Graphics g = Graphics.FromImage(originalimage))
                 {
@@ -812,7 +828,7 @@ namespace ServiceManager
                 {
                     for (int y = 0; y < originalimage.Height; y++)
                     {
-                        Color oldc = originalimage.GetPixel(y, y);
+                        Color oldc = originalimage.GetPixel(0, y);
                         // Integer division sets the alpha to 0 for the top half of the rows and 1
                         // for the bottom half. For example, with a height of 200, rows 0-99 get 0
                         // and rows 100-199 get 1.

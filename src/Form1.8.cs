@@ -23,9 +23,10 @@ namespace ServiceManager
                 // fill.
                 System.Drawing.Drawing2D.LinearGradientBrush linearGradientBrush = new System.Drawing.Drawing2D.LinearGradientBrush(rect, Color.FromArgb(85, 85, 85), Color.FromArgb(85, 85, 85), System.Drawing.Drawing2D.LinearGradientMode.Vertical);
                 e.Graphics.FillRectangle(linearGradientBrush, rect);
+                linearGradientBrush.Dispose();
                 // The 2-pixel pen is inset by 1 so its whole width stays inside the bounds taken
                 // from backgroundpanel.
-                e.Graphics.DrawRectangle(new Pen(Color.FromArgb(175, 175, 175), 2.0f), 1, 1, backgroundpanel.Width - 3, backgroundpanel.Height - 3);
+                using (Pen pen = new Pen(Color.FromArgb(175, 175, 175), 2.0f)) e.Graphics.DrawRectangle(pen, 1, 1, backgroundpanel.Width - 3, backgroundpanel.Height - 3);
                 if (originalimage != null)
                 {
                     temporaryimage = new Bitmap(backgroundpanel.Width, backgroundpanel.Height);
@@ -45,6 +46,9 @@ namespace ServiceManager
                     // temporaryimage only supplies the destination size here, so the image is
                     // stretched to backgroundpanel's width and height.
                     e.Graphics.DrawImage(originalimage, new Rectangle(0, 0, temporaryimage.Width, temporaryimage.Height), 0, 0, originalimage.Width, originalimage.Height, GraphicsUnit.Pixel, imageAttributes);
+                    temporaryimagegraphics.Dispose();
+                    imageAttributes.Dispose();
+                    temporaryimage.Dispose();
                 }
             }
             catch (Exception) { }
@@ -276,7 +280,7 @@ namespace ServiceManager
         {
             // Starting at y=-1 with the full height pushes the top edge out of view, leaving only
             // the sides and bottom drawn.
-            e.Graphics.DrawRectangle(new System.Drawing.Pen(Color.FromArgb(200, 200, 200)), 1, -1, downarrowpicturebox.Width - 2, downarrowpicturebox.Height);
+            using (Pen pen = new Pen(Color.FromArgb(200, 200, 200))) e.Graphics.DrawRectangle(pen, 1, -1, downarrowpicturebox.Width - 2, downarrowpicturebox.Height);
         }
         private void downarrowpicturebox_Click(object sender, EventArgs e)
         {

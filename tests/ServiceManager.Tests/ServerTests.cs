@@ -247,6 +247,12 @@ namespace ServiceManager.Tests
                 ui.AddServer("localhost");
                 ui.AddServer("server2", "CORP", "svcadmin", "Server2-Pass!");
                 var stale = new[] { Stale(ui, "/localhost"), Stale(ui, "CORP/server2") };
+                // A tick while a manual refresh still runs (refreshFlag set) starts no read of its own.
+                Form1.refreshFlag = true;
+                ui.Call("refreshtimer_Tick", null, EventArgs.Empty);
+                ui.Wait(500);
+                Assert.Same(stale[0], Form1.allServiceHashTable["/localhost"]);
+                Form1.refreshFlag = false;
                 ui.Call("refreshtimer_Tick", null, EventArgs.Empty);
                 ui.Until(() => stale[0] != Form1.allServiceHashTable["/localhost"] && stale[1] != Form1.allServiceHashTable["CORP/server2"]
                     && Form1.readFinished && !Form1.refreshFlag);
@@ -273,8 +279,9 @@ namespace ServiceManager.Tests
                 enter("", "3", 1);
                 enter("61", "60", 2);
                 enter("2", "3", 3);
+                enter("1a", "3", 4); // pasted: the key filter does not see it
                 Assert.Equal(new[] { "The refresh field cannot be left empty", "The refresh interval should lie between 3-60 minutes",
-                    "The refresh interval should lie between 3-60 minutes" }, ui.Messages);
+                    "The refresh interval should lie between 3-60 minutes", "The refresh interval should lie between 3-60 minutes" }, ui.Messages);
             });
         }
     }
