@@ -769,14 +769,15 @@ namespace ServiceManager
                panel1.Hide();
                statuslabel.Hide();
                Height = Height - 60;
-               if (Form1.paramtersForConfigureService[1].ToString() == "Running")
+               if (returnValueArray[1] == "Success" && Form1.paramtersForConfigureService[1].ToString() == "Running")
                {
-                   // The stored state is flipped so that the next Apply and the next timer2 run
-                   // treat the service as being in the other state.
+                   // After a successful stop or start the stored state is flipped, so that the
+                   // next Apply and the next timer2 run treat the service as being in the other
+                   // state. A failed attempt leaves it as it was.
                    Form1.paramtersForConfigureService[1] = "Stopped";
                    
                }
-               else if (Form1.paramtersForConfigureService[1].ToString() == "Stopped")
+               else if (returnValueArray[1] == "Success" && Form1.paramtersForConfigureService[1].ToString() == "Stopped")
                {
                    Form1.paramtersForConfigureService[1] = "Running";
 
@@ -793,11 +794,11 @@ namespace ServiceManager
                panel1.Hide();
                statuslabel.Hide();
                Height = Height - 60;
-               if (Form1.paramtersForConfigureService[1].ToString() == "Running")
+               if (returnValueArray[1] == "Success" && Form1.paramtersForConfigureService[1].ToString() == "Running")
                {
                    Form1.paramtersForConfigureService[1] = "Stopped";
                }
-               else if (Form1.paramtersForConfigureService[1].ToString() == "Stopped")
+               else if (returnValueArray[1] == "Success" && Form1.paramtersForConfigureService[1].ToString() == "Stopped")
                {
                    Form1.paramtersForConfigureService[1] = "Running";
                }

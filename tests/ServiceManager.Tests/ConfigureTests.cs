@@ -92,6 +92,27 @@ namespace ServiceManager.Tests
             Assert.Equal("Running", Wmi("MSExchangeADTopology")["State"]);
         }
 
+        [Fact]
+        public void AFailedStartLeavesTheServiceStoppedForTheNextApply()
+        {
+            try
+            {
+                Ui.Run(ui =>
+                {
+                    ui.AddServer("localhost");
+                    var d = Configure(ui, "Windows Time", "Disabled", "Start", "Manual", "Start");
+                    Assert.Contains("Service Status:Service Disabled", d.Texts);
+                    Assert.Contains("Service Status:Service Started Successfully...", d.Texts);
+                    Assert.DoesNotContain("Service State:Service Stopped Successfully...", d.Texts);
+                    Assert.Equal(new[] { "Running", "Manual" }, Row(ui, "Windows Time"));
+                });
+            }
+            finally
+            {
+                Do("W32Time", "StopService", "Manual");
+            }
+        }
+
         class Dialog
         {
             public string Name, Server, Description, Warning;
@@ -102,15 +123,16 @@ namespace ServiceManager.Tests
         /// <summary>
         /// Double-clicks the service's row in the All Services grid, chooses mode and action in the
         /// ConfigureService dialog, applies, waits for the result and the main window's refresh.
+        /// Further mode and action pairs are applied in turn in the same dialog.
         /// </summary>
-        static Dialog Configure(Ui ui, string service, string mode, string action)
+        static Dialog Configure(Ui ui, string service, params string[] modesAndActions)
         {
             var grid = ui.Get<DataGridView>("allservicedatagrid");
             var row = grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == service);
             grid.CurrentCell = row.Cells[0];
             var d = new Dialog();
             Exception failure = null;
-            bool applied = false;
+            int applied = 0;
             DateTime end = DateTime.Now.AddSeconds(30);
             // Called on every tick of the Ui's dialog watcher while a dialog is open; message
             // boxes shown by the dialog are answered by the watcher itself.
@@ -123,7 +145,7 @@ namespace ServiceManager.Tests
                     var apply = Ui.Get<PictureBox>(f, "Apply");
                     if (!apply.Enabled)
                         return;
-                    if (applied)
+                    if (applied == modesAndActions.Length / 2)
                     {
                         f.Close();
                         return;
@@ -136,11 +158,12 @@ namespace ServiceManager.Tests
                     d.Modes = Ui.Get<ComboBox>(f, "comboBox1").Items.Cast<string>().ToArray();
                     d.Actions = Ui.Get<ComboBox>(f, "comboBox2").Items.Cast<string>().ToArray();
                     d.Dependents = Ui.Get<ListBox>(f, "listBox1").Items.Cast<string>().ToArray();
-                    Ui.Get<ComboBox>(f, "comboBox1").Text = mode;
-                    Ui.Get<ComboBox>(f, "comboBox2").Text = action;
+                    Ui.Get<ComboBox>(f, "comboBox1").Text = modesAndActions[2 * applied];
+                    Ui.Get<ComboBox>(f, "comboBox2").Text = modesAndActions[2 * applied + 1];
                     var status = Ui.Get<Label>(f, "statuslabel");
-                    status.TextChanged += (s, e) => d.Texts.Add(status.Text);
-                    applied = true;
+                    if (applied == 0)
+                        status.TextChanged += (s, e) => d.Texts.Add(status.Text);
+                    applied++;
                     Ui.Invoke(f, "Apply_Click", apply, EventArgs.Empty);
                 }
                 catch (Exception e)
