@@ -279,8 +279,6 @@ namespace ServiceManager
                    int i, j;
                    try
                    {
-                       Apply.Enabled = true;
-                       Cancel.Enabled = true; 
                        //Selecting Dependent services that are running and adding to the linkedlist
                        if (returnvalue != 0)
                        {
@@ -302,6 +300,8 @@ namespace ServiceManager
                    catch 
                    { 
                    }
+                   Apply.Enabled = true;
+                   Cancel.Enabled = true; 
                    //method to re-adjust the size and positioning of the UI
                    uiRepositioning uirf = new uiRepositioning(UiPositioning);
                    // Invoke runs UiPositioning on the UI thread and blocks this thread until it
@@ -313,8 +313,6 @@ namespace ServiceManager
 
                    try
                    {
-                       Apply.Enabled = true;
-                       Cancel.Enabled = true; 
                        // Only dependents that the cached table shows as "Stopped" are queued;
                        // StartStop starts them in queue order before the chosen service.
                        for (int i = 0; i < returnvalue; i++)
@@ -332,6 +330,8 @@ namespace ServiceManager
                    catch
                    {
                    }
+                   Apply.Enabled = true;
+                   Cancel.Enabled = true; 
 
                }
            }

@@ -150,7 +150,7 @@ namespace ServiceManager.Tests
                         f.Close();
                         return;
                     }
-                    ui.Wait(300); // the search enables Apply, then fills the list and lays the dialog out
+                    ui.Wait(300); // the search fills the list, enables Apply, then lays the dialog out
                     d.Name = Ui.Get<Label>(f, "label1").Text;
                     d.Server = Ui.Get<Label>(f, "label3").Text;
                     d.Description = Ui.Get<Label>(f, "label4").Text;
