@@ -458,11 +458,10 @@ namespace ServiceManager
            panel2.Height = panel2.Height + 60;
            Height = Height + 60;
            sss = new startstopservice();
-           // Each Apply adds another handler pair. Invoking a multicast delegate returns the last
-           // subscriber's result, so progress and status text come from the newest
-           // startstopservice.
-           statusStringEvent += new statusStringDelegate(sss.statusstring);
-           status += new statusLevel(sss.status);
+           // Each Apply replaces the handler pair, so progress and status text come from the
+           // newest startstopservice and the previous one is released.
+           statusStringEvent = new statusStringDelegate(sss.statusstring);
+           status = new statusLevel(sss.status);
            // timer1 starts before the worker so progress repaints begin at once, and it hands over
            // to timer2 when actionFinished turns true.
            timer1.Start();
