@@ -164,6 +164,7 @@ namespace ServiceManager
                graphics = this.CreateGraphics();
 
                SizeF sizeF = graphics.MeasureString(s, label.Font);
+               graphics.Dispose();
                
                if (Convert.ToInt32(sizeF.Width) > label.Width)
                {
@@ -588,12 +589,16 @@ namespace ServiceManager
            if (status() < 100)
            {
                statuslabel.Text = statusStringEvent();
-               e.Graphics.DrawRectangle(new Pen(Color.FromArgb(74, 88, 125)), e.ClipRectangle.Left, e.ClipRectangle.Top, e.ClipRectangle.Width - 1, e.ClipRectangle.Height - 1);
+               using (Pen pen = new Pen(Color.FromArgb(74, 88, 125)))
+               using (SolidBrush brush = new SolidBrush(Color.FromArgb(74, 88, 125)))
+               {
+                   e.Graphics.DrawRectangle(pen, e.ClipRectangle.Left, e.ClipRectangle.Top, e.ClipRectangle.Width - 1, e.ClipRectangle.Height - 1);
 
-               e.Graphics.DrawRectangle(new Pen(Color.FromArgb(74 , 88 , 125)), e.ClipRectangle.Left + 4, e.ClipRectangle.Top + 4, e.ClipRectangle.Width - 9, e.ClipRectangle.Height - 9);
-               Rectangle rectangle = e.ClipRectangle;
-               Rectangle rectangle1 = new Rectangle(rectangle.Left + 4, e.ClipRectangle.Top + 4, Convert.ToInt32(((e.ClipRectangle.Width - 9) * status()) / 100), e.ClipRectangle.Height - 9);
-               e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(74,88,125)), rectangle1);
+                   e.Graphics.DrawRectangle(pen, e.ClipRectangle.Left + 4, e.ClipRectangle.Top + 4, e.ClipRectangle.Width - 9, e.ClipRectangle.Height - 9);
+                   Rectangle rectangle = e.ClipRectangle;
+                   Rectangle rectangle1 = new Rectangle(rectangle.Left + 4, e.ClipRectangle.Top + 4, Convert.ToInt32(((e.ClipRectangle.Width - 9) * status()) / 100), e.ClipRectangle.Height - 9);
+                   e.Graphics.FillRectangle(brush, rectangle1);
+               }
            }
        }
        /// <summary>
@@ -700,6 +705,7 @@ namespace ServiceManager
                        // the dialog's message loop, so timerForDisplayCount keeps rising. The
                        // !cs.Visible test below makes the collapse wait until the box is closed.
                        cs.ShowDialog();
+                       cs.Dispose();
                    }
                }
                if (returnValueArray[1] == "Success" && timerForDisplayCount == 2)
@@ -749,6 +755,7 @@ namespace ServiceManager
                        }
                        cs.label1.Text = cs.label1.Text + "\n \n Please start the above services if you wish to start the service";
                        cs.ShowDialog();
+                       cs.Dispose();
                    }
                }
                if (returnValueArray[1] == "Success" && timerForDisplayCount == 2)
@@ -865,14 +872,19 @@ namespace ServiceManager
        private void panel2_Paint(object sender, PaintEventArgs e)
        {
            //Background color
-           LinearGradientBrush lb = new LinearGradientBrush(new Rectangle(0, 0, panel2.Width, panel2.Height), Color.FromArgb(236, 238, 244 ), Color.FromArgb(230 ,233, 242 ), 0F);
-           e.Graphics.FillRectangle(lb, new Rectangle(0, 0, panel2.Width, panel2.Height));
+           using (LinearGradientBrush lb = new LinearGradientBrush(new Rectangle(0, 0, panel2.Width, panel2.Height), Color.FromArgb(236, 238, 244 ), Color.FromArgb(230 ,233, 242 ), 0F))
+           {
+               e.Graphics.FillRectangle(lb, new Rectangle(0, 0, panel2.Width, panel2.Height));
+           }
            // The separator is drawn only while the dependency list is shown, and it sits 8 px
            // above label2.
            if (listBox1.Items.Count != 0 && listBox1.Visible)
            {
                //Line separation between the listbox and action buttons
-               e.Graphics.DrawLine(new Pen(Color.FromArgb(227, 232, 242)), new Point(20, label2.Bounds.Top - 8), new Point(panel2.Width - 20, label2.Bounds.Top - 8));
+               using (Pen pen = new Pen(Color.FromArgb(227, 232, 242)))
+               {
+                   e.Graphics.DrawLine(pen, new Point(20, label2.Bounds.Top - 8), new Point(panel2.Width - 20, label2.Bounds.Top - 8));
+               }
            }
        }
 
