@@ -306,10 +306,9 @@ namespace ServiceManager
 
         private void ConnectionFunction()
         {
-            // Refuse while the main window reports no successful connection, or while it has
-            // neither finished reading nor set its refresh flag. If only the refresh flag is set,
-            // neither branch runs and the dialog stays open with no message.
-            if (!Form1.connectionSuccess || (!Form1.readFinished && !Form1.refreshFlag))
+            // Refuse while the main window reports no successful connection, or while it has not
+            // finished reading, whether or not its refresh flag is set.
+            if (!Form1.connectionSuccess || !Form1.readFinished)
             {
                 this.messagebox("A connection process is undergoing.Please wait and then reconnect");
             }
