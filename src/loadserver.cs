@@ -433,31 +433,45 @@ namespace ServiceManager
 
         private DialogResult messagebox(string s)
         {
-            custommessagebox box = new custommessagebox();
-            box.label1.Text = s;
-            return box.ShowDialog();
+            using (custommessagebox box = new custommessagebox())
+            {
+                box.label1.Text = s;
+                return box.ShowDialog();
+            }
         }
 
         private void panel2_Paint(object sender, PaintEventArgs e)
         {
             // Width - 1 keeps the one-pixel border inside the panel, because DrawRectangle covers
             // width + 1 pixels.
-            e.Graphics.DrawRectangle(new Pen(Color.FromArgb(0x75, 0x8b, 0xc5)), 0, 0, this.panel2.Width - 1, this.panel2.Height - 1);
+            using (Pen pen = new Pen(Color.FromArgb(0x75, 0x8b, 0xc5)))
+            {
+                e.Graphics.DrawRectangle(pen, 0, 0, this.panel2.Width - 1, this.panel2.Height - 1);
+            }
         }
 
         private void panel3_Paint(object sender, PaintEventArgs e)
         {
-            e.Graphics.DrawRectangle(new Pen(Color.FromArgb(0x75, 0x8b, 0xc5)), 0, 0, this.panel3.Width - 1, this.panel3.Height - 1);
+            using (Pen pen = new Pen(Color.FromArgb(0x75, 0x8b, 0xc5)))
+            {
+                e.Graphics.DrawRectangle(pen, 0, 0, this.panel3.Width - 1, this.panel3.Height - 1);
+            }
         }
 
         private void panel4_Paint(object sender, PaintEventArgs e)
         {
-            e.Graphics.DrawRectangle(new Pen(Color.FromArgb(0x75, 0x8b, 0xc5)), 0, 0, this.panel4.Width - 1, this.panel4.Height - 1);
+            using (Pen pen = new Pen(Color.FromArgb(0x75, 0x8b, 0xc5)))
+            {
+                e.Graphics.DrawRectangle(pen, 0, 0, this.panel4.Width - 1, this.panel4.Height - 1);
+            }
         }
 
         private void panel5_Paint(object sender, PaintEventArgs e)
         {
-            e.Graphics.DrawRectangle(new Pen(Color.FromArgb(0x75, 0x8b, 0xc5)), 0, 0, this.panel5.Width - 1, this.panel5.Height - 1);
+            using (Pen pen = new Pen(Color.FromArgb(0x75, 0x8b, 0xc5)))
+            {
+                e.Graphics.DrawRectangle(pen, 0, 0, this.panel5.Width - 1, this.panel5.Height - 1);
+            }
         }
 
         private void cancel_Click(object sender, EventArgs e)
@@ -471,18 +485,26 @@ namespace ServiceManager
             // Four rings, each one pixel further out and lighter, fill the 4 px margin around
             // mainpanel as a shadow. A one-pixel pen draws Width + 1 pixels, so each ring grows by
             // 2.
-            e.Graphics.DrawRectangle(new Pen(Color.FromArgb(0x8f, 0x92, 0x9b)), bounds.Left - 1, bounds.Top - 1, this.mainpanel.Width + 1, this.mainpanel.Height + 1);
-            e.Graphics.DrawRectangle(new Pen(Color.FromArgb(0xa7, 0xaa, 0xb3)), bounds.Left - 2, bounds.Top - 2, this.mainpanel.Width + 3, this.mainpanel.Height + 3);
-            e.Graphics.DrawRectangle(new Pen(Color.FromArgb(0xba, 0xbc, 200)), bounds.Left - 3, bounds.Top - 3, this.mainpanel.Width + 5, this.mainpanel.Height + 5);
-            e.Graphics.DrawRectangle(new Pen(Color.FromArgb(0xcc, 0xd0, 0xdb)), bounds.Left - 4, bounds.Top - 4, this.mainpanel.Width + 7, this.mainpanel.Height + 7);
+            using (Pen pen1 = new Pen(Color.FromArgb(0x8f, 0x92, 0x9b)))
+            using (Pen pen2 = new Pen(Color.FromArgb(0xa7, 0xaa, 0xb3)))
+            using (Pen pen3 = new Pen(Color.FromArgb(0xba, 0xbc, 200)))
+            using (Pen pen4 = new Pen(Color.FromArgb(0xcc, 0xd0, 0xdb)))
+            {
+                e.Graphics.DrawRectangle(pen1, bounds.Left - 1, bounds.Top - 1, this.mainpanel.Width + 1, this.mainpanel.Height + 1);
+                e.Graphics.DrawRectangle(pen2, bounds.Left - 2, bounds.Top - 2, this.mainpanel.Width + 3, this.mainpanel.Height + 3);
+                e.Graphics.DrawRectangle(pen3, bounds.Left - 3, bounds.Top - 3, this.mainpanel.Width + 5, this.mainpanel.Height + 5);
+                e.Graphics.DrawRectangle(pen4, bounds.Left - 4, bounds.Top - 4, this.mainpanel.Width + 7, this.mainpanel.Height + 7);
+            }
         }
 
         private void panel1_Paint(object sender, PaintEventArgs e)
         {
             Rectangle area = new Rectangle(0, 0, this.panel1.Width, this.panel1.Height);
             // An angle of 0 makes the gradient run left to right.
-            LinearGradientBrush brush = new LinearGradientBrush(area, Color.FromArgb(0xec, 0xee, 0xf4), Color.FromArgb(230, 0xe9, 0xf2), 0f);
-            e.Graphics.FillRectangle(brush, area);
+            using (LinearGradientBrush brush = new LinearGradientBrush(area, Color.FromArgb(0xec, 0xee, 0xf4), Color.FromArgb(230, 0xe9, 0xf2), 0f))
+            {
+                e.Graphics.FillRectangle(brush, area);
+            }
         }
     }
 }
