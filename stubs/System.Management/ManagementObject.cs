@@ -20,7 +20,7 @@ namespace System.Management
     }
 
     // A set of named values; names are compared ignoring case, as in WMI.
-    public class ManagementBaseObject
+    public class ManagementBaseObject : IDisposable
     {
         private readonly Dictionary<string, object> properties =
             new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
@@ -29,6 +29,11 @@ namespace System.Management
         {
             foreach (var pair in properties)
                 this.properties[pair.Key] = pair.Value;
+        }
+
+        // The real object holds a COM object; here there is nothing to release.
+        public void Dispose()
+        {
         }
 
         internal bool Has(string propertyName)

@@ -19,7 +19,7 @@ namespace System.Management
         public string QueryString { get; set; }
     }
 
-    public class ManagementObjectCollection : IEnumerable<ManagementObject>
+    public class ManagementObjectCollection : IEnumerable<ManagementObject>, IDisposable
     {
         private readonly List<ManagementObject> objects;
 
@@ -33,9 +33,14 @@ namespace System.Management
         public IEnumerator<ManagementObject> GetEnumerator() => objects.GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+
+        // The real collection holds a COM enumerator; here there is nothing to release.
+        public void Dispose()
+        {
+        }
     }
 
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : IDisposable
     {
         // A quoted WQL string, '...' or "...", in which \x stands for x.
         private const string Literal = @"(?:'(?<value>(?:\\.|[^'\\])*)'|""(?<value>(?:\\.|[^""\\])*)"")";
@@ -58,6 +63,11 @@ namespace System.Management
         {
             this.scope = scope;
             this.query = query;
+        }
+
+        // The real searcher is a component; here there is nothing to release.
+        public void Dispose()
+        {
         }
 
         // Connects first if the scope is not connected yet, with the same checks as Connect.
