@@ -83,19 +83,21 @@ namespace ServiceManager
             {
                 int k = 0;
 
-                ManagementObjectSearcher search = new ManagementObjectSearcher(managescope,
-                 newquery);
-
-                ManagementObjectCollection results = search.Get();
-                // The static array is replaced on each query and shared by all instances.
-                svc = new string[results.Count];
-                
-                foreach (ManagementObject obj in results)
+                using (ManagementObjectSearcher search = new ManagementObjectSearcher(managescope,
+                 newquery))
+                using (ManagementObjectCollection results = search.Get())
                 {
-                    svc[k] = obj["DisplayName"].ToString();
-                    k++;
+                    // The static array is replaced on each query and shared by all instances.
+                    svc = new string[results.Count];
+                    
+                    foreach (ManagementObject obj in results)
+                    {
+                        svc[k] = obj["DisplayName"].ToString();
+                        obj.Dispose();
+                        k++;
+                    }
+                    return results.Count;
                 }
-                return results.Count;
             }
             catch (Exception ex){
                 MessageBox.Show(ex.Message);
