@@ -437,8 +437,12 @@ namespace ServiceManager
                 {
                     MessageBox.Show(e.Message);
                 }
+                mo.Dispose();
                 //=====================================================================================PROCESS DONE
             }//For each object in collection in life time..
+            // Failures inside the loop are caught, so the collection and searcher are released here.
+            moc.Dispose();
+            objMOS.Dispose();
             // The closing steps add 8, which brings one fully successful service to exactly 100.
             i += 3;
             s = "Finishing final procedure..";
@@ -866,7 +870,10 @@ namespace ServiceManager
                 {
                     MessageBox.Show(e.Message);
                 }
+                mo.Dispose();
             }
+            moc.Dispose();
+            objMOS.Dispose();
            
             i += 3;
             s = "Finishing final procedure..";
