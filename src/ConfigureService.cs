@@ -49,8 +49,8 @@ namespace ServiceManager
        /// Linkedlist to store the dependent services that are left over after stop and start
        /// </summary>
        LinkedList<string> dependentServicename = new LinkedList<string>();
-       custommessagebox cs;
-       startstopservice sss;
+       custommessagebox dependencybox;
+       startstopservice startstop;
        /// <summary>
        /// Mouse position used while moving the window
        /// </summary>
@@ -458,11 +458,11 @@ namespace ServiceManager
            statuslabel.Location = new Point(panel1.Location.X - 40, panel1.Location.Y + panel1.Height + 10);
            panel2.Height = panel2.Height + 60;
            Height = Height + 60;
-           sss = new startstopservice();
+           startstop = new startstopservice();
            // Each Apply replaces the handler pair, so progress and status text come from the
            // newest startstopservice and the previous one is released.
-           statusStringEvent = new statusStringDelegate(sss.statusstring);
-           status = new statusLevel(sss.status);
+           statusStringEvent = new statusStringDelegate(startstop.statusstring);
+           status = new statusLevel(startstop.status);
            // timer1 starts before the worker so progress repaints begin at once, and it hands over
            // to timer2 when actionFinished turns true.
            timer1.Start();
@@ -507,7 +507,7 @@ namespace ServiceManager
                // The stopped dependents found by the search are started before the chosen service.
                for (int i = 0; i < dependentService.Count; i++)
                {
-                   returnValueArray = sss.StartServices(((systemDetails)Form1.systemInformationHashTable[Form1.keySelectedServer]).username, ((systemDetails)Form1.systemInformationHashTable[Form1.keySelectedServer]).password, ((systemDetails)Form1.systemInformationHashTable[Form1.keySelectedServer]).servername, ((systemDetails)Form1.systemInformationHashTable[Form1.keySelectedServer]).domainname, GetElementfromlinkedlist(i, dependentService), comboBox1.Text);
+                   returnValueArray = startstop.StartServices(((systemDetails)Form1.systemInformationHashTable[Form1.keySelectedServer]).username, ((systemDetails)Form1.systemInformationHashTable[Form1.keySelectedServer]).password, ((systemDetails)Form1.systemInformationHashTable[Form1.keySelectedServer]).servername, ((systemDetails)Form1.systemInformationHashTable[Form1.keySelectedServer]).domainname, GetElementfromlinkedlist(i, dependentService), comboBox1.Text);
                    // A non-null third entry in the result names a service that blocked the action.
                    // It is kept for the message box that timer2_Tick shows.
                    if (returnValueArray[2] != null)
@@ -518,7 +518,7 @@ namespace ServiceManager
                // This call runs last, so returnValueArray ends up holding the chosen service's own
                // result: entry 0 for the startup-type change and entry 1 for the state change,
                // which is how timer2_Tick reads them.
-               returnValueArray=sss.StartServices(((systemDetails)Form1.systemInformationHashTable[Form1.keySelectedServer]).username, ((systemDetails)Form1.systemInformationHashTable[Form1.keySelectedServer]).password, ((systemDetails)Form1.systemInformationHashTable[Form1.keySelectedServer]).servername, ((systemDetails)Form1.systemInformationHashTable[Form1.keySelectedServer]).domainname, Form1.paramtersForConfigureService[0], comboBox1.Text);
+               returnValueArray=startstop.StartServices(((systemDetails)Form1.systemInformationHashTable[Form1.keySelectedServer]).username, ((systemDetails)Form1.systemInformationHashTable[Form1.keySelectedServer]).password, ((systemDetails)Form1.systemInformationHashTable[Form1.keySelectedServer]).servername, ((systemDetails)Form1.systemInformationHashTable[Form1.keySelectedServer]).domainname, Form1.paramtersForConfigureService[0], comboBox1.Text);
            }
            if (comboBox2.Text == "Stop")
            {
@@ -528,13 +528,13 @@ namespace ServiceManager
                    // service.
                    for (int i = 0; i < listBox1.Items.Count; i++)
                    {
-                       returnValueArray=sss.StopServices(((systemDetails)Form1.systemInformationHashTable[Form1.keySelectedServer]).username, ((systemDetails)Form1.systemInformationHashTable[Form1.keySelectedServer]).password, ((systemDetails)Form1.systemInformationHashTable[Form1.keySelectedServer]).servername, ((systemDetails)Form1.systemInformationHashTable[Form1.keySelectedServer]).domainname, listBox1.Items[i].ToString(), comboBox1.Text);
+                       returnValueArray=startstop.StopServices(((systemDetails)Form1.systemInformationHashTable[Form1.keySelectedServer]).username, ((systemDetails)Form1.systemInformationHashTable[Form1.keySelectedServer]).password, ((systemDetails)Form1.systemInformationHashTable[Form1.keySelectedServer]).servername, ((systemDetails)Form1.systemInformationHashTable[Form1.keySelectedServer]).domainname, listBox1.Items[i].ToString(), comboBox1.Text);
                        if (returnValueArray[2] != null)
                        {
                            dependentServicename.AddLast(returnValueArray[2]);
                        }
                    }
-                   returnValueArray=sss.StopServices(((systemDetails)Form1.systemInformationHashTable[Form1.keySelectedServer]).username, ((systemDetails)Form1.systemInformationHashTable[Form1.keySelectedServer]).password, ((systemDetails)Form1.systemInformationHashTable[Form1.keySelectedServer]).servername, ((systemDetails)Form1.systemInformationHashTable[Form1.keySelectedServer]).domainname, Form1.paramtersForConfigureService[0], comboBox1.Text);
+                   returnValueArray=startstop.StopServices(((systemDetails)Form1.systemInformationHashTable[Form1.keySelectedServer]).username, ((systemDetails)Form1.systemInformationHashTable[Form1.keySelectedServer]).password, ((systemDetails)Form1.systemInformationHashTable[Form1.keySelectedServer]).servername, ((systemDetails)Form1.systemInformationHashTable[Form1.keySelectedServer]).domainname, Form1.paramtersForConfigureService[0], comboBox1.Text);
                }
                catch
                {
@@ -687,25 +687,26 @@ namespace ServiceManager
                    statuslabel.Text = "Service State:"+returnValueArray[1];
                    if (dependentServicename.Count != 0)
                    {
-                       cs = new custommessagebox();
+                       dependencybox = new custommessagebox();
                        for (int i = 0; i < dependentServicename.Count; i++)
                        {
                            if (i == 0)
                            {
-                               cs.label1.Text = "This service depends on the services \n \n " + GettingDependentServiceName(i);
+                               dependencybox.label1.Text = "This service depends on the services \n \n " + GettingDependentServiceName(i);
                            }
                            else
                            {
-                               cs.label1.Text = cs.label1.Text + "," + GettingDependentServiceName(i);
+                               dependencybox.label1.Text = dependencybox.label1.Text + "," + GettingDependentServiceName(i);
 
                            }
                        }
-                       cs.label1.Text = cs.label1.Text + "\n \n Please stop the above services if you wish to stop the service";
+                       dependencybox.label1.Text = dependencybox.label1.Text + "\n \n Please stop the above services if you wish to stop the service";
                        // ShowDialog blocks this tick, but the WinForms timer keeps firing inside
                        // the dialog's message loop, so timerForDisplayCount keeps rising. The
-                       // !cs.Visible test below makes the collapse wait until the box is closed.
-                       cs.ShowDialog();
-                       cs.Dispose();
+                       // !dependencybox.Visible test below makes the collapse wait until the box is
+                       // closed.
+                       dependencybox.ShowDialog();
+                       dependencybox.Dispose();
                    }
                }
                if (returnValueArray[1] == "Success" && timerForDisplayCount == 2)
@@ -733,14 +734,14 @@ namespace ServiceManager
                    statuslabel.Text = "Service Status:" + returnValueArray[1];
                    if (dependentServicename.Count != 0)
                    {
-                       cs = new custommessagebox();
+                       dependencybox = new custommessagebox();
                        for (int i = 0; i < dependentServicename.Count; i++)
                        {
                            if (i == 0)
                            {
                                if (GettingDependentServiceName(i)!=null)
                                {
-                                   cs.label1.Text = "This service depends on the following services \n \n" + GettingDependentServiceName(i);
+                                   dependencybox.label1.Text = "This service depends on the following services \n \n" + GettingDependentServiceName(i);
                                }
                                
                            }
@@ -748,14 +749,14 @@ namespace ServiceManager
                            {
                                if (GettingDependentServiceName(i) != null)
                                {
-                                   cs.label1.Text = cs.label1.Text +"," + GettingDependentServiceName(i);
+                                   dependencybox.label1.Text = dependencybox.label1.Text +"," + GettingDependentServiceName(i);
                                }
                                
                            }
                        }
-                       cs.label1.Text = cs.label1.Text + "\n \n Please start the above services if you wish to start the service";
-                       cs.ShowDialog();
-                       cs.Dispose();
+                       dependencybox.label1.Text = dependencybox.label1.Text + "\n \n Please start the above services if you wish to start the service";
+                       dependencybox.ShowDialog();
+                       dependencybox.Dispose();
                    }
                }
                if (returnValueArray[1] == "Success" && timerForDisplayCount == 2)
@@ -768,7 +769,7 @@ namespace ServiceManager
            }
            // When no message box was shown, the status area collapses on the third tick, about
            // three seconds after the work finished.
-           if (timerForDisplayCount >= 3 && cs==null)
+           if (timerForDisplayCount >= 3 && dependencybox==null)
            {
                dependentServicename.Clear();
                panel2.Height = panel2.Height - 60;
@@ -793,7 +794,7 @@ namespace ServiceManager
                timer2.Stop();
            }
            // After a message box has been shown, the collapse waits until the user has closed it.
-           if (timerForDisplayCount >= 3 && cs != null && !cs.Visible)
+           if (timerForDisplayCount >= 3 && dependencybox != null && !dependencybox.Visible)
            {
                dependentServicename.Clear();
                panel2.Height = panel2.Height - 60;

@@ -516,8 +516,8 @@ namespace ServiceManager
                     }
 
                     // The refresh runs off the UI thread so the form stays responsive.
-                    System.Threading.Thread t2 = new System.Threading.Thread(RefreshSelectedServer);
-                    t2.Start();
+                    System.Threading.Thread refreshthread = new System.Threading.Thread(RefreshSelectedServer);
+                    refreshthread.Start();
                 }
             }
             catch
@@ -626,8 +626,8 @@ namespace ServiceManager
             // server exists and no other read or refresh is running.
             if (readFinished && !refreshFlag && connectionSuccess && systemInformationHashTable.Count != 0)
             {
-                System.Threading.Thread t3 = new System.Threading.Thread(RefreshTimerTickEvent);
-                t3.Start();
+                System.Threading.Thread refreshthread = new System.Threading.Thread(RefreshTimerTickEvent);
+                refreshthread.Start();
             }
         }
 
@@ -638,8 +638,7 @@ namespace ServiceManager
             // This runs on a worker thread, so every UI change goes through Invoke.
             try
             {
-                uiChangeOnSuccess invokemethod2 = StatusTimerStartforThreeServers;
-                this.Invoke(invokemethod2);
+                this.Invoke(new uiChangeOnSuccess(StatusTimerStartforThreeServers));
 
                 foreach (object m in serversInPosition)
                 {
@@ -659,8 +658,7 @@ namespace ServiceManager
                     // The connection result is compared without regard to case.
                     if (string.Compare(returnValueFromConnection, "connectionSuccess", true) == 0)
                     {
-                        uiChangeOnSuccess invokemethod3 = CheckDefaultServicesForServer;
-                        this.Invoke(invokemethod3);
+                        this.Invoke(new uiChangeOnSuccess(CheckDefaultServicesForServer));
                         ImageChanging();
                     }
                 }
@@ -672,8 +670,7 @@ namespace ServiceManager
                 connectionSuccess = true;
                 try
                 {
-                    uiChangeOnSuccess invokemethod4 = ConnectionFailure;
-                    this.Invoke(invokemethod4);
+                    this.Invoke(new uiChangeOnSuccess(ConnectionFailure));
                 }
                 catch
                 {
@@ -689,8 +686,7 @@ namespace ServiceManager
                     refreshFlag = false;
                     refreshingTheThreeServers = false;
                     connectionSuccess = true;
-                    uiChangeOnSuccess invokemethod5 = ConnectionFailure;
-                    this.Invoke(invokemethod5);
+                    this.Invoke(new uiChangeOnSuccess(ConnectionFailure));
                 }
                 catch
                 {
@@ -741,7 +737,7 @@ namespace ServiceManager
         {
             // The first tick only advances the counter. Validation happens from the next tick on,
             // which gives the user a full interval to finish typing before the value is checked.
-            if (keyPressTimerEnabled >= 1)
+            if (keyPressTimerTicks >= 1)
             {
                 if (refreshtextbox.Text != string.Empty)
                 {
@@ -755,7 +751,7 @@ namespace ServiceManager
                     if (minutes < 3 || minutes > 60)
                     {
                         keypresstimer.Stop();
-                        keyPressTimerEnabled = 0;
+                        keyPressTimerTicks = 0;
                         messagebox("The refresh interval should lie between 3-60 minutes");
                         if (minutes < 3)
                         {
@@ -770,7 +766,7 @@ namespace ServiceManager
                     else
                     {
                         keypresstimer.Stop();
-                        keyPressTimerEnabled = 0;
+                        keyPressTimerTicks = 0;
                         refreshtimer.Stop();
                         // Minutes are converted to milliseconds. For example, 15 becomes 15 * 60 *
                         // 1000 = 900000, and the maximum of 60 gives 3600000, which fits in an
@@ -783,14 +779,14 @@ namespace ServiceManager
                 else
                 {
                     keypresstimer.Stop();
-                    keyPressTimerEnabled = 0;
+                    keyPressTimerTicks = 0;
                     messagebox("The refresh field cannot be left empty");
                     // An empty field is reset to the minimum of 3. The resulting TextChanged event
                     // validates and applies it like any other entry.
                     refreshtextbox.Text = "3";
                 }
             }
-            keyPressTimerEnabled++;
+            keyPressTimerTicks++;
         }
 
         //grabbing the desktop image.

@@ -134,7 +134,7 @@ namespace ServiceManager
                 {
                     rightarrow.Enabled = true;
                     leftarrow.Enabled = true;
-                    downloadmorefreetoolstimer.Stop();
+                    leftscrolltimer.Stop();
                 }
             }
             catch
@@ -184,7 +184,7 @@ namespace ServiceManager
             {
                 rightarrow.Enabled = true;
                 leftarrow.Enabled = true;
-                downloadfreetoolsrighttimer.Stop();
+                rightscrolltimer.Stop();
             }
         }
         private void morefreetoolslabel_Click(object sender, EventArgs e)

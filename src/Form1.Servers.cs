@@ -33,8 +33,7 @@ namespace ServiceManager
                                 refreshTextArray = temporarycache[0].Split(':');
                                 if (Convert.ToInt32(refreshTextArray[1]) >= 3 && Convert.ToInt32(refreshTextArray[1]) <= 60)
                                 {
-                                    uiChangeOnSuccess uichangeonSuccess = new uiChangeOnSuccess(RefreshBoxTextChanging);
-                                    this.Invoke(uichangeonSuccess);
+                                    this.Invoke(new uiChangeOnSuccess(RefreshBoxTextChanging));
                                 }
                                 break;
                             }
@@ -93,11 +92,9 @@ namespace ServiceManager
 
                                         }
                                         focusedServer = serversInPosition.Last.Value;
-                                        uiChangeOnSuccess uichangeonSuccess3 = new uiChangeOnSuccess(CheckDefaultServicesForServer);
-                                        this.Invoke(uichangeonSuccess3);
+                                        this.Invoke(new uiChangeOnSuccess(CheckDefaultServicesForServer));
                                         ImageChanging();
-                                        tableLayOutAdding tableuichangeonSuccess5 = new tableLayOutAdding(ClearingAddingCustomTable);
-                                        this.Invoke(tableuichangeonSuccess5, tempserver);
+                                        this.Invoke(new tableLayOutAdding(ClearingAddingCustomTable), tempserver);
 
                                     }
                                     catch (Exception)
@@ -105,22 +102,18 @@ namespace ServiceManager
                                         try
                                         {
                                             focusedServer = serversInPosition.Last.Value;
-                                            uiChangeOnSuccess uichangeonSuccess6 = new uiChangeOnSuccess(CheckDefaultServicesForServer);
-                                            this.Invoke(uichangeonSuccess6);
+                                            this.Invoke(new uiChangeOnSuccess(CheckDefaultServicesForServer));
                                             ImageChanging();
-                                            tableLayOutAdding tableuichangeonSuccess7 = new tableLayOutAdding(ClearingAddingCustomTable);
-                                            this.Invoke(tableuichangeonSuccess7, focusedServer);
+                                            this.Invoke(new tableLayOutAdding(ClearingAddingCustomTable), focusedServer);
                                         }
                                         catch
                                         {
                                             try
                                             {
                                                 focusedServer = temporarycache[1] + "/" + temporarycache[0];
-                                                uiChangeOnSuccess uichange = new uiChangeOnSuccess(CheckDefaultServicesForServer);
-                                                this.Invoke(uichange);
+                                                this.Invoke(new uiChangeOnSuccess(CheckDefaultServicesForServer));
                                                 ImageChanging();
-                                                tableLayOutAdding tableuichangeonSuccess8 = new tableLayOutAdding(ClearingAddingCustomTable);
-                                                this.Invoke(tableuichangeonSuccess8, focusedServer);
+                                                this.Invoke(new tableLayOutAdding(ClearingAddingCustomTable), focusedServer);
                                             }
                                             catch { }
                                         }
@@ -135,8 +128,7 @@ namespace ServiceManager
                         connectionSuccess = true;
                         try
                         {
-                            uiChangeOnSuccess uichangeonSuccess1 = new uiChangeOnSuccess(ConnectionFailure);
-                            this.Invoke(uichangeonSuccess1);
+                            this.Invoke(new uiChangeOnSuccess(ConnectionFailure));
                         }
                         catch { }
                         objreader.Close();
@@ -147,8 +139,7 @@ namespace ServiceManager
                         connectionSuccess = true;
                         try
                         {
-                            uiChangeOnSuccess uichangeonSuccess2 = new uiChangeOnSuccess(ConnectionFailure);
-                            this.Invoke(uichangeonSuccess2);
+                            this.Invoke(new uiChangeOnSuccess(ConnectionFailure));
                         }
                         catch { }
                         objreader.Close();
@@ -167,8 +158,7 @@ namespace ServiceManager
                 {
                     connectionSuccess = true;
                     readFinished = true;
-                    uiChangeOnSuccess uichangeonSuccess2 = new uiChangeOnSuccess(ConnectionFailure);
-                    this.Invoke(uichangeonSuccess2);
+                    this.Invoke(new uiChangeOnSuccess(ConnectionFailure));
                 }
                 catch { connectionSuccess = true; readFinished = true; }
             }
@@ -206,7 +196,7 @@ namespace ServiceManager
             return streamReaderObject.ReadToEnd();
         }
 
-        private void panel1_Paint(object sender, PaintEventArgs e)
+        private void defaultservicespanel_Paint(object sender, PaintEventArgs e)
         {
             using (Pen pen = new Pen(Color.FromArgb(219, 226, 227))) e.Graphics.DrawRectangle(pen, 1, 1, defaultservicespanel.Width - 2, defaultservicespanel.Height - 2);
             using (SolidBrush brush = new SolidBrush(Color.FromArgb(249, 249, 249))) e.Graphics.FillRectangle(brush, 2, 2, defaultservicespanel.Width - 3, defaultservicespanel.Height - 3);

@@ -77,7 +77,7 @@ namespace ServiceManager
         {
             // The single-server start also sets readFinished to true and connectionSuccess to
             // false; the three-server variant leaves both flags as they are.
-            connection.i = 0;
+            connection.progress = 0;
             readFinished = true;
             connectionSuccess = false;
             timer1.Start();
@@ -89,7 +89,7 @@ namespace ServiceManager
         //for Three Servers
         private void StatusTimerStartforThreeServers()
         {
-            connection.i = 0;
+            connection.progress = 0;
             timer1.Start();
             countForTimer2 = 0;
             statuspanel.Show();

@@ -96,7 +96,7 @@ namespace ServiceManager
 				}
 				if (allServiceSorted == false)
 				{
-					callbackfunction(nonSortedKeyIndex, nonSortedDefaultKeyIndex, allservicedatagrid, e.KeyCode.ToString(), 0, true);
+					SearchGridInDisplayOrder(nonSortedKeyIndex, nonSortedDefaultKeyIndex, allservicedatagrid, e.KeyCode.ToString(), 0, true);
 				}
 			}
 			catch (Exception)
@@ -106,17 +106,17 @@ namespace ServiceManager
 				sortedDefaultKeyIndex = 0;
 			}
 		}
-		private void callbackfunction(int sortedKeyIndex, int sortedDefaultKeyIndex, DataGridView servicedatagrid, string keycode, int columncount, bool forallservice)
+		private void SearchGridInDisplayOrder(int sortedKeyIndex, int sortedDefaultKeyIndex, DataGridView servicedatagrid, string keycode, int columncount, bool forallservice)
 		{
 			try
 			{
 				// The previous scan reached the last row and found at least one match, so both
 				// indexes go back to -1 and this press starts again from row 0. That makes
 				// repeated presses wrap around.
-				if (lastKey == true && countForCallBack != 0)
+				if (lastKey == true && countForSearch != 0)
 				{
 					nonSortedKeyIndex = nonSortedDefaultKeyIndex = -1;
-					countForCallBack = 0;
+					countForSearch = 0;
 					lastKey = false;
 				}
 				string serviceString;
@@ -141,7 +141,7 @@ namespace ServiceManager
 					}
 					if (serviceString.StartsWith(keycode))
 					{
-						countForCallBack++;
+						countForSearch++;
 						nonSortedDefaultKeyIndex = nonSortedKeyIndex;
 						nonSortedKeyIndex = i;
 						for (int p = 0; p < servicedatagrid.SelectedRows.Count; p++)
@@ -169,13 +169,13 @@ namespace ServiceManager
 						}
 
 					}
-					else if (lastKey == true && countForCallBack != 0)
+					else if (lastKey == true && countForSearch != 0)
 					{
 						// The last row was reached without a match, but earlier rows did match.
 						// The recursive call resets the state above and rescans from the top. It
 						// recurses at most once per press: the reset clears the count, and a
 						// rescan that finds nothing leaves the count at zero.
-						callbackfunction(nonSortedKeyIndex, nonSortedDefaultKeyIndex, servicedatagrid, keycode, columncount, forallservice);
+						SearchGridInDisplayOrder(nonSortedKeyIndex, nonSortedDefaultKeyIndex, servicedatagrid, keycode, columncount, forallservice);
 					}
 				}
 			}
@@ -290,7 +290,7 @@ namespace ServiceManager
 				}
 				if (customServiceSorted == false)
 				{
-					callbackfunction(nonSortedKeyIndex, nonSortedDefaultKeyIndex, customservicedatagrid, e.KeyCode.ToString(), 1, false);
+					SearchGridInDisplayOrder(nonSortedKeyIndex, nonSortedDefaultKeyIndex, customservicedatagrid, e.KeyCode.ToString(), 1, false);
 				}
 			}
 			catch (Exception)

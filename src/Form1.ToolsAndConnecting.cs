@@ -120,14 +120,14 @@ namespace ServiceManager
             {
                 // Slots from toolscount to toolscount + i - 1 are fillers and start nothing.
                 // Example: with toolscount 7, i = 2, so indices 7 and 8 are ignored. With
-                // toolscount 9, i = 0 and every slot launches. The test uses sendername from the
-                // last hover, while the launched tool comes from the clicked control's Name.
+                // toolscount 9, i = 0 and every slot launches. The test uses hoveredtoolindex from
+                // the last hover, while the launched tool comes from the clicked control's Name.
                 int i = toolscount % 3;
                 if (i != 0)
                     i = 3 - i;
-                if ((sendername != (toolscount + i - 1)) || (i == 0))
+                if ((hoveredtoolindex != (toolscount + i - 1)) || (i == 0))
                 {
-                    if ((sendername != (toolscount + i - 2)) || (i != 2))
+                    if ((hoveredtoolindex != (toolscount + i - 2)) || (i != 2))
                         System.Diagnostics.Process.Start(Tools[Convert.ToInt32(((System.Windows.Forms.PictureBox)sender).Name)].AccessibleName);
                 }
                
@@ -173,7 +173,7 @@ namespace ServiceManager
 
 
 
-        private void Form1_MouseLeave(object sender, System.EventArgs e)
+        private void Tools_MouseLeave(object sender, System.EventArgs e)
         {
             // Attached to the tool picture boxes, since sender is cast to PictureBox. Clearing
             // hover and repainting removes the frame.
@@ -201,13 +201,13 @@ namespace ServiceManager
                 // The frame is drawn only while the hovered control sits on one of the three
                 // visible start positions. It must also be neither a filler slot nor the slot at
                 // toolscount + m.
-                if (toolmousehover == true && (senderint == startlocationarray[0] || senderint == startlocationarray[1] || senderint == startlocationarray[2]))
+                if (toolmousehover == true && (hoveredtoolx == startlocationarray[0] || hoveredtoolx == startlocationarray[1] || hoveredtoolx == startlocationarray[2]))
                 {
-                    if (sendername != (toolscount + m))
+                    if (hoveredtoolindex != (toolscount + m))
                     {
-                        if ((sendername != (toolscount + m - 1)) || (m == 0))
+                        if ((hoveredtoolindex != (toolscount + m - 1)) || (m == 0))
                         {
-                            if ((sendername != (toolscount + m - 2)) || (m != 2))
+                            if ((hoveredtoolindex != (toolscount + m - 2)) || (m != 2))
                             {
 
                                 GraphicsPath[] gp = new GraphicsPath[4];
@@ -220,30 +220,30 @@ namespace ServiceManager
                                     // The four strips form a 3-pixel frame around the hovered
                                     // tool. Y, width and height come from Tools[0], so all tools
                                     // must share one row and one size.
-                                    gp[0].AddRectangle(new System.Drawing.Rectangle(senderint - 3, (Tools[0].Location.Y) - 3, 3, Tools[0].Height + 6));
-                                    gp[1].AddRectangle(new System.Drawing.Rectangle(senderint, (Tools[0].Location.Y) - 3, Tools[0].Width, 3));
-                                    gp[2].AddRectangle(new System.Drawing.Rectangle(senderint + Tools[0].Width, (Tools[0].Location.Y) - 3, 3, Tools[0].Height + 6));
-                                    gp[3].AddRectangle(new System.Drawing.Rectangle(senderint, (Tools[0].Bounds.Bottom), Tools[0].Width, 3)); 
-                                    PathGradientBrush brusher = new PathGradientBrush(gp[0]);
-                                    PathGradientBrush brushert = new PathGradientBrush(gp[1]);
-                                    PathGradientBrush brusherr = new PathGradientBrush(gp[2]);
-                                    PathGradientBrush brusherrr = new PathGradientBrush(gp[3]);
-                                    brusher.CenterColor = Color.White;
-                                    brusher.SurroundColors = new Color[] { Color.FromArgb(104, 108, 119) };
-                                    brushert.CenterColor = Color.White;
-                                    brushert.SurroundColors = new Color[] { Color.FromArgb(104, 108, 119) };
-                                    brusherr.CenterColor = Color.White;
-                                    brusherr.SurroundColors = new Color[] { Color.FromArgb(104, 108, 119) };
-                                    brusherrr.CenterColor = Color.White;
-                                    brusherrr.SurroundColors = new Color[] { Color.FromArgb(104, 108, 119) };
-                                    e.Graphics.FillPath(brusher, gp[0]);
-                                    e.Graphics.FillPath(brushert, gp[1]);
-                                    e.Graphics.FillPath(brusherr, gp[2]);
-                                    e.Graphics.FillPath(brusherrr, gp[3]);
-                                    brusherrr.Dispose();
-                                    brushert.Dispose();
-                                    brusher.Dispose();
-                                    brusherr.Dispose();
+                                    gp[0].AddRectangle(new System.Drawing.Rectangle(hoveredtoolx - 3, (Tools[0].Location.Y) - 3, 3, Tools[0].Height + 6));
+                                    gp[1].AddRectangle(new System.Drawing.Rectangle(hoveredtoolx, (Tools[0].Location.Y) - 3, Tools[0].Width, 3));
+                                    gp[2].AddRectangle(new System.Drawing.Rectangle(hoveredtoolx + Tools[0].Width, (Tools[0].Location.Y) - 3, 3, Tools[0].Height + 6));
+                                    gp[3].AddRectangle(new System.Drawing.Rectangle(hoveredtoolx, (Tools[0].Bounds.Bottom), Tools[0].Width, 3)); 
+                                    PathGradientBrush leftbrush = new PathGradientBrush(gp[0]);
+                                    PathGradientBrush topbrush = new PathGradientBrush(gp[1]);
+                                    PathGradientBrush rightbrush = new PathGradientBrush(gp[2]);
+                                    PathGradientBrush bottombrush = new PathGradientBrush(gp[3]);
+                                    leftbrush.CenterColor = Color.White;
+                                    leftbrush.SurroundColors = new Color[] { Color.FromArgb(104, 108, 119) };
+                                    topbrush.CenterColor = Color.White;
+                                    topbrush.SurroundColors = new Color[] { Color.FromArgb(104, 108, 119) };
+                                    rightbrush.CenterColor = Color.White;
+                                    rightbrush.SurroundColors = new Color[] { Color.FromArgb(104, 108, 119) };
+                                    bottombrush.CenterColor = Color.White;
+                                    bottombrush.SurroundColors = new Color[] { Color.FromArgb(104, 108, 119) };
+                                    e.Graphics.FillPath(leftbrush, gp[0]);
+                                    e.Graphics.FillPath(topbrush, gp[1]);
+                                    e.Graphics.FillPath(rightbrush, gp[2]);
+                                    e.Graphics.FillPath(bottombrush, gp[3]);
+                                    bottombrush.Dispose();
+                                    topbrush.Dispose();
+                                    leftbrush.Dispose();
+                                    rightbrush.Dispose();
                                     gp[0].Dispose();
                                     gp[1].Dispose();
                                     gp[2].Dispose();
@@ -310,24 +310,24 @@ namespace ServiceManager
                 }
             }     
           
-         downloadfreetoolsrighttimer.Start();      
+         rightscrolltimer.Start();      
         }
 
 
 
-        private void Form1_MouseHover(object sender, System.EventArgs e)
+        private void Tools_MouseEnter(object sender, System.EventArgs e)
         {
             // Records the hovered tool's X position and index for ToolsPanel_Paint. The hand
             // cursor is shown only on non-filler slots.
             toolmousehover = true;
-            senderint = Tools[Convert.ToInt32(((System.Windows.Forms.PictureBox)sender).Name)].Location.X;
-            sendername = Convert.ToInt32(((System.Windows.Forms.PictureBox)sender).Name);
+            hoveredtoolx = Tools[Convert.ToInt32(((System.Windows.Forms.PictureBox)sender).Name)].Location.X;
+            hoveredtoolindex = Convert.ToInt32(((System.Windows.Forms.PictureBox)sender).Name);
             int m = toolscount % 3;
             if (m != 0)
                 m = 3 - m;
-            if ((sendername != (toolscount+m-1)) || (m == 0))
+            if ((hoveredtoolindex != (toolscount+m-1)) || (m == 0))
             {
-                if ((sendername != (toolscount+m-2)) || (m != 2))
+                if ((hoveredtoolindex != (toolscount+m-2)) || (m != 2))
                 {
                     ((System.Windows.Forms.PictureBox)sender).Cursor = System.Windows.Forms.Cursors.Hand;
                 }
@@ -338,8 +338,8 @@ namespace ServiceManager
         private void ToolsLabel_MouseEnter(object sender, System.EventArgs e)
         {
             toolmousehover = true;
-            senderint = Tools[Convert.ToInt32(((System.Windows.Forms.Label)sender).Name)].Location.X;
-            sendername = Convert.ToInt32(((System.Windows.Forms.Label)sender).Name);
+            hoveredtoolx = Tools[Convert.ToInt32(((System.Windows.Forms.Label)sender).Name)].Location.X;
+            hoveredtoolindex = Convert.ToInt32(((System.Windows.Forms.Label)sender).Name);
             ((System.Windows.Forms.Label)sender).Cursor = System.Windows.Forms.Cursors.Hand;
             ToolsPanel.Invalidate();
         }
@@ -398,7 +398,7 @@ namespace ServiceManager
                     ThirdPositionFreeTool = 0;
                 }
             }
-            downloadmorefreetoolstimer.Start();
+            leftscrolltimer.Start();
          
         }
 
@@ -817,7 +817,7 @@ namespace ServiceManager
                         // message box.
                         if (refreshingTheThreeServers == true || refreshFlag == true)
                         {
-                            connection.s = "Refresh Failed for server: " + sd.servername;
+                            connection.statustext = "Refresh Failed for server: " + sd.servername;
                             statusImageForCustomService = true;
                             ImageChanging();
                         }

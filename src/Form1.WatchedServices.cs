@@ -292,15 +292,15 @@ namespace ServiceManager
         private void statuspanel_Paint(object sender, PaintEventArgs e)
         {
             // Nothing is drawn once progress reaches 100. The frame is two outlines 4 px apart,
-            // and the fill width scales with connection.i. With a clip width of 209 and i = 50,
-            // the fill is (209 - 9) * 50 / 100 = 100 px. The geometry comes from ClipRectangle,
-            // which covers the whole panel when timer1_Tick invalidates all of it.
-            if(connection.i<100)
+            // and the fill width scales with connection.progress. With a clip width of 209 and
+            // progress 50, the fill is (209 - 9) * 50 / 100 = 100 px. The geometry comes from
+            // ClipRectangle, which covers the whole panel when timer1_Tick invalidates all of it.
+            if(connection.progress<100)
             {
-            statuslabelstring.Text = AppendingStatusString(connection.s);
+            statuslabelstring.Text = AppendingStatusString(connection.statustext);
             using (Pen pen = new Pen(Color.FromArgb(85,118,180))) e.Graphics.DrawRectangle(pen, e.ClipRectangle.Left, e.ClipRectangle.Top, e.ClipRectangle.Width - 1, e.ClipRectangle.Height - 1);
             using (Pen pen = new Pen(Color.FromArgb(85,118,180))) e.Graphics.DrawRectangle(pen, e.ClipRectangle.Left+4, e.ClipRectangle.Top +4, e.ClipRectangle.Width - 9, e.ClipRectangle.Height -9);
-            Rectangle rect = new Rectangle(e.ClipRectangle.Left + 4, e.ClipRectangle.Top + 4, Convert.ToInt32((e.ClipRectangle.Width - 9) * connection.i / 100), e.ClipRectangle.Height - 9);
+            Rectangle rect = new Rectangle(e.ClipRectangle.Left + 4, e.ClipRectangle.Top + 4, Convert.ToInt32((e.ClipRectangle.Width - 9) * connection.progress / 100), e.ClipRectangle.Height - 9);
             using (SolidBrush brush = new SolidBrush(Color.FromArgb(85,118,180))) e.Graphics.FillRectangle(brush, rect);
             }
            
@@ -322,11 +322,11 @@ namespace ServiceManager
                     statuslabelstring.Show();
                     morefreetoolslabel.Hide();
                     statuspanel.Invalidate();
-                    if (connection.i >= 100)
+                    if (connection.progress >= 100)
                     {
                         // While the read is still running, progress goes back to 0 so the bar
                         // keeps cycling instead of staying full.
-                        if (!readFinished) { connection.i = 0;}
+                        if (!readFinished) { connection.progress = 0;}
                        
                     }
                 }

@@ -22,7 +22,7 @@ namespace ServiceManager
         public static System.Collections.Hashtable initialDefaultService;
         LinkedList<string> serversInPosition = new LinkedList<string>();
         bool allServiceDataGridSelected;
-        int keyPressTimerEnabled = 0;
+        int keyPressTimerTicks = 0;
         string[] refreshTextArray;
         static int sortedKeyIndex = 0;
         public static int selectedRow;
@@ -31,7 +31,7 @@ namespace ServiceManager
         public static int displayedRowIndex;
         static string focusedServer;
         bool lastKey = false;
-        int countForCallBack = 0;
+        int countForSearch = 0;
         string serverRefreshing;
         private string serverloading;
         int initialKeyIndex = 0;
@@ -65,7 +65,7 @@ namespace ServiceManager
         int[] startlocationarray, endlocationarray;
         int[] intermediatecolor = new int[3];
         int[] intermediatecolor2 = new int[3];
-        int senderint, sendername;
+        int hoveredtoolx, hoveredtoolindex;
         int toolscount = 0;
         Image[] MoreFreeToolsImageArray;
         string[] MoreFreeToolsStringArray;
@@ -189,9 +189,9 @@ namespace ServiceManager
         transparentpanel ToolsHeaderPanel;
         transparentpicturebox leftarrow;
         transparentpicturebox rightarrow;
-        System.Windows.Forms.Timer downloadmorefreetoolstimer;
+        System.Windows.Forms.Timer leftscrolltimer;
         System.Windows.Forms.Timer locationtimer;
-        System.Windows.Forms.Timer downloadfreetoolsrighttimer;
+        System.Windows.Forms.Timer rightscrolltimer;
         Label morefreetoolslabel;
         Label morefreetoolscloselabel;
         System.Windows.Forms.Timer openingtimer;
@@ -295,7 +295,7 @@ namespace ServiceManager
                     {
                         FileInfo f1 = new FileInfo(Application.StartupPath + "\\newresources.resources");
                         FileInfo f2 = new FileInfo(Application.StartupPath + "\\tools.resources");
-                        ResourceManager(Application.StartupPath + "\\newresources");
+                        ReadToolsResources(Application.StartupPath + "\\newresources");
                         if (latestTool != null)
                         {
                             ShufflingArray(latestTool, false);
@@ -313,7 +313,7 @@ namespace ServiceManager
                 {
                     System.GC.Collect();
                     System.IO.File.Copy(Application.StartupPath + "\\tools.resources", Application.StartupPath + "\\newresources.resources", true);
-                    ResourceManager(Application.StartupPath + "\\newresources");
+                    ReadToolsResources(Application.StartupPath + "\\newresources");
                     if (latestTool != null)
                     {
                         ShufflingArray(latestTool, false);
@@ -377,8 +377,8 @@ namespace ServiceManager
                             Tools[i].Image = null;
                         }
                         Tools[i].Name = i.ToString();
-                        Tools[i].MouseEnter += new EventHandler(Form1_MouseHover);
-                        Tools[i].MouseLeave += new EventHandler(Form1_MouseLeave);
+                        Tools[i].MouseEnter += new EventHandler(Tools_MouseEnter);
+                        Tools[i].MouseLeave += new EventHandler(Tools_MouseLeave);
                         Tools[i].MouseClick += new MouseEventHandler(Tools_MouseClick);
                         Tools[i].Location = new Point(startlocationarray[i], Tools[i].Location.Y - 10);
                         ToolsPanel.Controls.Add(Tools[i]);
@@ -399,8 +399,8 @@ namespace ServiceManager
                     }
                     Tools[toolscount + addimages].Size = new Size(2 * midmove + 100, 75);
                     Tools[toolscount + addimages].Name = (toolscount + addimages).ToString();
-                    Tools[toolscount + addimages].MouseClick += new MouseEventHandler(temporarymodulo_MouseDown);
-                    Tools[toolscount + addimages].MouseMove += new MouseEventHandler(temporarymodulo_MouseMove);
+                    Tools[toolscount + addimages].MouseClick += new MouseEventHandler(newtoolspicture_MouseClick);
+                    Tools[toolscount + addimages].MouseMove += new MouseEventHandler(newtoolspicture_MouseMove);
                     ToolsPanel.Controls.Add(Tools[toolscount + addimages]);
                     int spm = backgroundpanel.Height - ToolsHeaderPanel.Height - Tools[toolscount - 1].Size.Height - 40;
                     if (temporaryrem != 0)
@@ -459,8 +459,8 @@ namespace ServiceManager
                     {
                         divisor = getgcd(10, startlocationarray[3] - startlocationarray[0]);
                     }
-                    downloadmorefreetoolstimer.Interval = Convert.ToInt32(downloadmorefreetoolstimer.Interval * 10 / divisor);
-                    downloadfreetoolsrighttimer.Interval = Convert.ToInt32(downloadfreetoolsrighttimer.Interval * 10 / divisor);
+                    leftscrolltimer.Interval = Convert.ToInt32(leftscrolltimer.Interval * 10 / divisor);
+                    rightscrolltimer.Interval = Convert.ToInt32(rightscrolltimer.Interval * 10 / divisor);
 
                 }
                 else
@@ -469,7 +469,7 @@ namespace ServiceManager
                 }
                 morefreetoolspanellocation = morefreetoolspanel.Location.X;
             }
-            catch (Exception dfgd)
+            catch (Exception)
             {
                 toolsinitialized = false;
             }
@@ -477,7 +477,7 @@ namespace ServiceManager
 
         }
 
-        private void temporarymodulo_MouseDown(object sender, MouseEventArgs e)
+        private void newtoolspicture_MouseClick(object sender, MouseEventArgs e)
         {
             Image suggestimage;
             if (this.Height == 650)
@@ -499,7 +499,7 @@ namespace ServiceManager
                 System.Diagnostics.Process.Start("http://www.freetools.example/free-software-download.html?plink=wsm-pro&utm_source=wsm-app&utm_term=wsm-pro");
             }
         }
-        private void temporarymodulo_MouseMove(object sender, MouseEventArgs e)
+        private void newtoolspicture_MouseMove(object sender, MouseEventArgs e)
         {
             Image suggestimage;
             if (this.Height == 650)
@@ -537,7 +537,7 @@ namespace ServiceManager
             return num1;
         }
 
-        private void ResourceManager(string ResourceName)
+        private void ReadToolsResources(string ResourceName)
         {
             try
             {

@@ -5,8 +5,8 @@ using System.Windows.Forms;
 namespace ServiceManager
 {
     /// <summary>
-    /// Reads all services of one server over WMI. i and s are static and shared, so one
-    /// RemoteConnection should run at a time; the status bar of Form1 reads them.
+    /// Reads all services of one server over WMI. progress and statustext are static and shared,
+    /// so one RemoteConnection should run at a time; the status bar of Form1 reads them.
     /// </summary>
     class connection
     {
@@ -17,11 +17,11 @@ namespace ServiceManager
         /// <summary>
         /// Progress of the running call, from 0 to 100; it reaches 100 only on success.
         /// </summary>
-        public static int i;
+        public static int progress;
         /// <summary>
         /// Text of the step the running call is at.
         /// </summary>
-        public static string s;
+        public static string statustext;
 
         /// <summary>
         /// Connects to \\servername\root\cimv2, runs query and puts the services into svc.
@@ -31,15 +31,15 @@ namespace ServiceManager
         {
             try
             {
-                i = 0;
-                s = "Preparing connection...";
+                progress = 0;
+                statustext = "Preparing connection...";
                 ManagementScope scope;
                 // Credentials go only to a remote computer, because WMI rejects user credentials
                 // on a local connection. The comparison ignores case.
                 if (string.Compare(SystemInformation.ComputerName, servername, true) != 0 && string.Compare("localhost", servername, true) != 0 && string.Compare(".", servername, true) != 0)
                 {
-                    i = 10;
-                    s = "Authorizing...";
+                    progress = 10;
+                    statustext = "Authorizing...";
                     ConnectionOptions options = new ConnectionOptions();
                     options.Username = username;
                     options.Password = password;
@@ -53,21 +53,21 @@ namespace ServiceManager
                 }
                 else
                 {
-                    i = 10;
-                    s = "Authorizing...";
+                    progress = 10;
+                    statustext = "Authorizing...";
                     scope = new ManagementScope(@"\\" + servername + @"\root\cimv2");
                 }
-                i = 20;
-                s = "Connecting....";
+                progress = 20;
+                statustext = "Connecting....";
                 // Connect throws on failure, e.g. for wrong credentials or a host that can't be
                 // reached; the catch turns that into the returned message.
                 scope.Connect();
-                i = 40;
-                s = "Getting Data from system";
+                progress = 40;
+                statustext = "Getting Data from system";
                 ManagementObjectCollection results = new ManagementObjectSearcher(scope, query).Get();
                 int count = results.Count;
-                i = 60;
-                s = "Reading services...";
+                progress = 60;
+                statustext = "Reading services...";
                 svc = new ServiceDetails();
                 svc.servicenumber = count;
                 svc.servicename = new string[count];
@@ -88,15 +88,15 @@ namespace ServiceManager
                     svc.logonas[k] = Convert.ToString(mo["StartName"]);
                     k++;
                     // The rest of the bar, 60 to 99, follows the services read so far.
-                    i = 60 + 39 * k / count;
+                    progress = 60 + 39 * k / count;
                 }
-                s = "Connected to " + servername;
-                i = 100;
+                statustext = "Connected to " + servername;
+                progress = 100;
                 return "connectionSuccess";
             }
             catch (Exception ex)
             {
-                s = "Connection failed: " + servername;
+                statustext = "Connection failed: " + servername;
                 return ex.Message;
             }
         }

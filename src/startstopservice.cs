@@ -4,9 +4,9 @@ using System.Windows.Forms;
 namespace ServiceManager
 {
     /// <summary>
-    /// Keeps the progress of one run in i and s, so one instance should serve one StartServices or
-    /// StopServices call at a time. Each call resets i to 0, but s keeps the previous run's last
-    /// text until the first new text is set.
+    /// Keeps the progress of one run in progress and statustext, so one instance should serve one
+    /// StartServices or StopServices call at a time. Each call resets progress to 0, but statustext
+    /// keeps the previous run's last text until the first new text is set.
     /// </summary>
     class startstopservice
     {
@@ -16,7 +16,7 @@ namespace ServiceManager
         /// Failed steps end lower, no match ends at 50, and two fully successful matches end at
         /// 150.
         /// </summary>
-        public int i;
+        public int progress;
         /// <summary>
         /// Returns three slots: [0] is the text for the ChangeStartMode result, [1] the text for
         /// the StartService result, and [2] the display name only when starting returned 3 or 13. A
@@ -34,11 +34,11 @@ namespace ServiceManager
             string[] retval = new string[3]; //The return value of the whole program who is called this component { Return value of ChangeMode function, return value of startservice function,dependentservice(if any)..}
             // Counting starts from zero, and the steps below add up to 100 for one fully
             // successful service.
-            i = 0;                          //Status is changed after every.. step
+            progress = 0;                          //Status is changed after every.. step
             StatusUpdate();                 //comes here..
             ObjectQuery q = new ObjectQuery("Select * from Win32_Service");//Query creation..
             StatusUpdate();
-            s = "Preparing connection...";//Status changes.. This fun. is called from another fun. and user is displayed with statusupdate
+            statustext = "Preparing connection...";//Status changes.. This fun. is called from another fun. and user is displayed with statusupdate
             StatusUpdate();
             ManagementScope objScope = new ManagementScope();//Management scope creation..(Connection options are added depending on the classname / machinename of connecting computer
             StatusUpdate();
@@ -52,7 +52,7 @@ namespace ServiceManager
                 // Both branches make exactly five StatusUpdate calls, so progress is 20 at the end
                 // of either path. Keep the counts equal when editing one branch.
                 StatusUpdate();
-                s = "Authorizing...";//Trying to authorize..
+                statustext = "Authorizing...";//Trying to authorize..
                 // Credentials are set only for a remote computer, because WMI rejects user
                 // credentials on a local connection.
                 connOptions.Username = username;
@@ -75,7 +75,7 @@ namespace ServiceManager
                 // Scope path example: machine SRV01 gives \\SRV01\root\cimv2.
                 objScope = new ManagementScope(@"\\" + machinename + @"\root\cimv2", connOptions);
                 StatusUpdate();
-                s = "Finishing Authorization...";
+                statustext = "Finishing Authorization...";
             }
             else
             {
@@ -84,22 +84,22 @@ namespace ServiceManager
                 StatusUpdate();
                 StatusUpdate();
                 StatusUpdate();
-                s = "Authorizing...";
+                statustext = "Authorizing...";
                 // The local scope still names the machine in its path, only without connection
                 // options.
                 objScope = new ManagementScope(@"\\" + machinename + @"\root\cimv2");
                 StatusUpdate();
-                s = "Finishing Authorization...";
+                statustext = "Finishing Authorization...";
                 StatusUpdate();
             }
             StatusUpdate();
-            s = "Connecting....";
+            statustext = "Connecting....";
             StatusUpdate();
             // Connect throws on failure, e.g. for wrong credentials or a host that can't be
             // reached. Nothing here catches it, so it reaches the caller and no array is returned.
             objScope.Connect();
             StatusUpdate();
-            s = "Scope Connected...";
+            statustext = "Scope Connected...";
             StatusUpdate();
             // Inserting at Length is a plain append. Example: display name O'Brien gives Select *
             // from Win32_Service Where DisplayName ='O\'Brien'.
@@ -117,7 +117,7 @@ namespace ServiceManager
             // same start mode.
             MBO["StartMode"] = mode;
             StatusUpdate();
-            s = "Getting Data from system";//Gets data..
+            statustext = "Getting Data from system";//Gets data..
             StatusUpdate();
             // Get runs the query. An empty collection skips the loop, which leaves all three slots
             // null and progress at 50.
@@ -131,9 +131,9 @@ namespace ServiceManager
                 // change still lets the start attempt run.
                 try
                 {
-                    s = "Changing Start Mode..";
+                    statustext = "Changing Start Mode..";
                     // Progress is 42 + 7 = 49 here.
-                    i += 7;
+                    progress += 7;
                     ManagementBaseObject outPar = mo.InvokeMethod("ChangeStartMode", MBO, null);
                     // returnValue is compared as text. Codes 0 to 24 are mapped, and any other
                     // code leaves retval[0] as it was.
@@ -269,9 +269,9 @@ namespace ServiceManager
                     // For example, a failed mode change followed by a successful start ends at 77.
                     if (retval[0] == "Success")
                     {
-                        i += 8;
-                        s = "Start Mode changed...";
-                        i += 15;
+                        progress += 8;
+                        statustext = "Start Mode changed...";
+                        progress += 15;
                     }
                     //============================================== Changing mode.....
                 }
@@ -286,9 +286,9 @@ namespace ServiceManager
                 {
                     // These two additions give 7 in total before the call: 79 after a successful
                     // mode change.
-                    i += 4;
-                    s = "Starting Service.." + displayname;
-                    i += 3;
+                    progress += 4;
+                    statustext = "Starting Service.." + displayname;
+                    progress += 3;
                     //Actual start code is below
                     ManagementBaseObject outPar = mo.InvokeMethod("StartService", null, null);
                     // Same mapping as for the mode change, written to retval[1]. An unmapped code
@@ -428,9 +428,9 @@ namespace ServiceManager
                     // Another 13 on success brings one fully successful service to 92.
                     if (retval[1] == "Success")
                     {
-                        i += 3;
-                        s = "Service Started..." + displayname;
-                        i += 10;
+                        progress += 3;
+                        statustext = "Service Started..." + displayname;
+                        progress += 10;
                     }
                 }
                 catch (Exception e)
@@ -444,11 +444,11 @@ namespace ServiceManager
             moc.Dispose();
             objMOS.Dispose();
             // The closing steps add 8, which brings one fully successful service to exactly 100.
-            i += 3;
-            s = "Finishing final procedure..";
-            i += 3;
-            s = "Finishing final procedure and returning..";
-            i += 2;
+            progress += 3;
+            statustext = "Finishing final procedure..";
+            progress += 3;
+            statustext = "Finishing final procedure and returning..";
+            progress += 2;
             return retval;
         }
         /*
@@ -463,11 +463,11 @@ namespace ServiceManager
             string[] retval = new string[3];
             // Counting starts from zero. The steps below are budgeted to total 100 for one fully
             // successful service, just as in StartServices.
-            i = 0;
+            progress = 0;
             StatusUpdate();
             ObjectQuery q = new ObjectQuery("Select * from Win32_Service");
             StatusUpdate();
-            s = "Preparing connection...";
+            statustext = "Preparing connection...";
             StatusUpdate();
             ManagementScope objScope = new ManagementScope();
             StatusUpdate();
@@ -480,7 +480,7 @@ namespace ServiceManager
             {
                 // Both branches make five StatusUpdate calls, so progress is 20 after either one.
                 StatusUpdate();
-                s = "Authorizing...";
+                statustext = "Authorizing...";
                 // Credentials are set only for a remote computer, because WMI rejects user
                 // credentials on a local connection.
                 connOptions.Username = username;
@@ -502,26 +502,26 @@ namespace ServiceManager
                 StatusUpdate();
                 objScope = new ManagementScope(@"\\" + machinename + @"\root\cimv2", connOptions);
                 StatusUpdate();
-                s = "Finishing Authorization...";
+                statustext = "Finishing Authorization...";
             }
             else
             {
                 StatusUpdate();
                 StatusUpdate();
                 StatusUpdate();
-                s = "Authorizing...";
+                statustext = "Authorizing...";
                 objScope = new ManagementScope(@"\\" + machinename + @"\root\cimv2");
                 StatusUpdate();
-                s = "Finishing Authorization...";
+                statustext = "Finishing Authorization...";
                 StatusUpdate();
             }
             StatusUpdate();
-            s = "Connecting....";
+            statustext = "Connecting....";
             StatusUpdate();
             // Connect failures are not caught here and reach the caller.
             objScope.Connect();
             StatusUpdate();
-            s = "Scope Connected...";
+            statustext = "Scope Connected...";
             StatusUpdate();
             // Same quoted filter as in StartServices, with quotes and backslashes escaped.
             q.QueryString = q.QueryString.Insert(q.QueryString.Length, @" Where DisplayName ='" + EscapeWql(displayname) + "'");
@@ -536,7 +536,7 @@ namespace ServiceManager
             // passed in even after stopping.
             MBO["StartMode"] = mode;
             StatusUpdate();
-            s = "Getting Data from system";
+            statustext = "Getting Data from system";
             StatusUpdate();
             // An empty collection skips the loop, which leaves all slots null and progress at 50.
             ManagementObjectCollection moc = objMOS.Get();
@@ -546,8 +546,8 @@ namespace ServiceManager
                 // Separate try blocks: the stop attempt still runs after a failed mode change.
                 try
                 {
-                    i += 7;
-                    s = "Changing Stop Mode.." + mode;
+                    progress += 7;
+                    statustext = "Changing Stop Mode.." + mode;
                     ManagementBaseObject outPar = mo.InvokeMethod("ChangeStartMode", MBO, null);
                     // Codes 0 to 24 are mapped. Any other code leaves retval[0] unchanged.
                     switch (outPar["returnValue"].ToString())
@@ -707,9 +707,9 @@ namespace ServiceManager
                     // The 23 progress points are added only on success.
                     if (retval[0] == "Success")
                     {
-                        i += 8;
-                        s = "Stop Mode changed..." + mode;
-                        i += 15;
+                        progress += 8;
+                        statustext = "Stop Mode changed..." + mode;
+                        progress += 15;
                     }
                 }
                 catch (Exception e)
@@ -720,9 +720,9 @@ namespace ServiceManager
                 }
                 try
                 {
-                    i += 4;
-                    s = "Stopping Service.." + displayname;
-                    i += 3;
+                    progress += 4;
+                    statustext = "Stopping Service.." + displayname;
+                    progress += 3;
                     // The stop runs even when the mode change failed or threw.
                     ManagementBaseObject outPar = mo.InvokeMethod("StopService", null, null);
                     // Same mapping, written to retval[1]. An unmapped code leaves it unchanged.
@@ -861,9 +861,9 @@ namespace ServiceManager
                     // Another 13 on success gives 92 for one fully successful service.
                     if (retval[1] == "Success")
                     {
-                        i += 3;
-                        s = "Service Stopped..." + displayname;
-                        i += 10;
+                        progress += 3;
+                        statustext = "Service Stopped..." + displayname;
+                        progress += 10;
                     }
                 }
                 catch (Exception e)
@@ -875,11 +875,11 @@ namespace ServiceManager
             moc.Dispose();
             objMOS.Dispose();
            
-            i += 3;
-            s = "Finishing final procedure..";
-            i += 3;
-            s = "Finishing final procedure and returning..";
-            // This call adds the last 2 of the closing 8, in place of the i += 2 used in
+            progress += 3;
+            statustext = "Finishing final procedure..";
+            progress += 3;
+            statustext = "Finishing final procedure and returning..";
+            // This call adds the last 2 of the closing 8, in place of the progress += 2 used in
             // StartServices, so both methods end at the same total.
             StatusUpdate();
             return retval;
@@ -892,13 +892,13 @@ namespace ServiceManager
         public int status()
         {
             //Functions returns current status..from 0 to 100
-            return i;
+            return progress;
         }
         private void StatusUpdate()
         {
             // Each call adds 2. The 21 calls before the loop give 42, and the loop and closing
             // steps are sized so a full run totals 100.
-            i = i + 2;
+            progress = progress + 2;
         }
         /// <summary>
         /// Returns whatever text was set last, which can still be the previous run's text right
@@ -907,7 +907,7 @@ namespace ServiceManager
         public string statusstring()
         {
             //returns the current status of operations..from a number of total operations
-            return s;
+            return statustext;
         }
         /// <summary>
         /// Backslashes are doubled before quotes are escaped. The other order would also double the
@@ -924,6 +924,6 @@ namespace ServiceManager
         /// Last status text. It is set between progress steps and not cleared at the start of a
         /// run.
         /// </summary>
-        public string s;
+        public string statustext;
     }
 }
