@@ -4,7 +4,6 @@ namespace ServiceManager
     using System.ComponentModel;
     using System.Drawing;
     using System.Drawing.Drawing2D;
-    using System.Runtime.CompilerServices;
     using System.Windows.Forms;
 
     public class loadserver : Form
@@ -80,39 +79,39 @@ namespace ServiceManager
             this.label1.AutoSize = true;
             this.label1.BackColor = Color.Transparent;
             this.label1.Font = new Font("Tahoma", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
-            this.label1.ForeColor = Color.FromArgb(0x1b, 0x1b, 0x19);
-            this.label1.Location = new Point(20, 0x11);
+            this.label1.ForeColor = Color.FromArgb(27, 27, 25);
+            this.label1.Location = new Point(20, 17);
             this.label1.Name = "label1";
-            this.label1.Size = new Size(0x68, 13);
+            this.label1.Size = new Size(104, 13);
             this.label1.TabIndex = 0;
             this.label1.Text = "Server Name       :";
             this.label2.AutoSize = true;
             this.label2.BackColor = Color.Transparent;
             this.label2.Font = new Font("Tahoma", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
-            this.label2.ForeColor = Color.FromArgb(0x1b, 0x1b, 0x19);
-            this.label2.Location = new Point(20, 0x31);
+            this.label2.ForeColor = Color.FromArgb(27, 27, 25);
+            this.label2.Location = new Point(20, 49);
             this.label2.Name = "label2";
-            this.label2.Size = new Size(0x67, 13);
+            this.label2.Size = new Size(103, 13);
             this.label2.TabIndex = 1;
             this.label2.Text = "Domain Name     :";
             this.label3.AutoSize = true;
             this.label3.BackColor = Color.Transparent;
             this.label3.Font = new Font("Tahoma", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
-            this.label3.ForeColor = Color.FromArgb(0x1b, 0x1b, 0x19);
-            this.label3.Location = new Point(20, 0x51);
+            this.label3.ForeColor = Color.FromArgb(27, 27, 25);
+            this.label3.Location = new Point(20, 81);
             this.label3.Name = "label3";
             this.label3.Padding = new System.Windows.Forms.Padding(1);
-            this.label3.Size = new Size(0x67, 15);
+            this.label3.Size = new Size(103, 15);
             this.label3.TabIndex = 2;
             this.label3.Text = "User Name          :";
             this.label4.AutoSize = true;
             this.label4.BackColor = Color.Transparent;
             this.label4.Font = new Font("Tahoma", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
-            this.label4.ForeColor = Color.FromArgb(0x1b, 0x1b, 0x19);
-            this.label4.Location = new Point(20, 0x71);
+            this.label4.ForeColor = Color.FromArgb(27, 27, 25);
+            this.label4.Location = new Point(20, 113);
             this.label4.Name = "label4";
             this.label4.Padding = new System.Windows.Forms.Padding(1);
-            this.label4.Size = new Size(0x66, 15);
+            this.label4.Size = new Size(102, 15);
             this.label4.TabIndex = 3;
             this.label4.Text = "Password            :";
             this.servername.AutoCompleteSource = AutoCompleteSource.CustomSource;
@@ -137,7 +136,7 @@ namespace ServiceManager
             this.password.PasswordChar = '*';
             this.password.Size = new Size(160, 13);
             this.password.TabIndex = 7;
-            this.panel1.BackColor = Color.FromArgb(0xe7, 0xe7, 0xe7);
+            this.panel1.BackColor = Color.FromArgb(231, 231, 231);
             this.panel1.Controls.Add(this.cancel);
             this.panel1.Controls.Add(this.connect);
             this.panel1.Controls.Add(this.panel5);
@@ -148,18 +147,18 @@ namespace ServiceManager
             this.panel1.Controls.Add(this.label2);
             this.panel1.Controls.Add(this.label4);
             this.panel1.Controls.Add(this.label3);
-            this.panel1.Location = new Point(1, 0x18);
+            this.panel1.Location = new Point(1, 24);
             this.panel1.Margin = new System.Windows.Forms.Padding(0);
             this.panel1.Name = "panel1";
-            this.panel1.Size = new Size(0x145, 0xcf);
+            this.panel1.Size = new Size(325, 207);
             this.panel1.TabIndex = 10;
             this.panel1.Paint += new PaintEventHandler(this.panel1_Paint);
             this.cancel.BackColor = Color.Transparent;
             this.cancel.BackgroundImageLayout = ImageLayout.None;
             this.cancel.Image = Properties.Resources.cancelNormal;
-            this.cancel.Location = new Point(0xa6, 0x9b);
+            this.cancel.Location = new Point(166, 155);
             this.cancel.Name = "cancel";
-            this.cancel.Size = new Size(0x4d, 0x1d);
+            this.cancel.Size = new Size(77, 29);
             this.cancel.TabIndex = 15;
             this.cancel.TabStop = false;
             this.cancel.MouseLeave += new EventHandler(this.cancel_MouseLeave);
@@ -169,9 +168,9 @@ namespace ServiceManager
             this.connect.BackColor = Color.Transparent;
             this.connect.BackgroundImageLayout = ImageLayout.None;
             this.connect.Image = Properties.Resources.Connect_Normal;
-            this.connect.Location = new Point(0x51, 0x9b);
+            this.connect.Location = new Point(81, 155);
             this.connect.Name = "connect";
-            this.connect.Size = new Size(0x4d, 0x1d);
+            this.connect.Size = new Size(77, 29);
             this.connect.TabIndex = 14;
             this.connect.TabStop = false;
             this.connect.MouseLeave += new EventHandler(this.connect_MouseLeave);
@@ -180,48 +179,48 @@ namespace ServiceManager
             this.connect.MouseHover += new EventHandler(this.connect_MouseHover);
             this.panel5.BackColor = Color.White;
             this.panel5.Controls.Add(this.password);
-            this.panel5.Location = new Point(0x83, 0x6f);
+            this.panel5.Location = new Point(131, 111);
             this.panel5.Name = "panel5";
-            this.panel5.Size = new Size(0xa4, 0x11);
+            this.panel5.Size = new Size(164, 17);
             this.panel5.TabIndex = 13;
             this.panel5.Paint += new PaintEventHandler(this.panel5_Paint);
             this.panel4.BackColor = Color.White;
             this.panel4.Controls.Add(this.username);
-            this.panel4.Location = new Point(0x84, 80);
+            this.panel4.Location = new Point(132, 80);
             this.panel4.Name = "panel4";
-            this.panel4.Size = new Size(0xa4, 0x11);
+            this.panel4.Size = new Size(164, 17);
             this.panel4.TabIndex = 12;
             this.panel4.Paint += new PaintEventHandler(this.panel4_Paint);
             this.panel3.BackColor = Color.White;
             this.panel3.Controls.Add(this.domainname);
-            this.panel3.Location = new Point(0x84, 0x31);
+            this.panel3.Location = new Point(132, 49);
             this.panel3.Name = "panel3";
-            this.panel3.Size = new Size(0xa4, 0x11);
+            this.panel3.Size = new Size(164, 17);
             this.panel3.TabIndex = 11;
             this.panel3.Paint += new PaintEventHandler(this.panel3_Paint);
             this.panel2.BackColor = Color.White;
             this.panel2.Controls.Add(this.servername);
-            this.panel2.Location = new Point(0x84, 0x12);
+            this.panel2.Location = new Point(132, 18);
             this.panel2.Name = "panel2";
-            this.panel2.Size = new Size(0xa4, 0x11);
+            this.panel2.Size = new Size(164, 17);
             this.panel2.TabIndex = 10;
             this.panel2.Paint += new PaintEventHandler(this.panel2_Paint);
-            this.mainpanel.BackColor = Color.FromArgb(0x4a, 0x58, 0x7d);
+            this.mainpanel.BackColor = Color.FromArgb(74, 88, 125);
             this.mainpanel.Controls.Add(this.close);
             this.mainpanel.Controls.Add(this.label5);
             this.mainpanel.Controls.Add(this.panel1);
             this.mainpanel.Location = new Point(4, 4);
             this.mainpanel.Margin = new System.Windows.Forms.Padding(0);
             this.mainpanel.Name = "mainpanel";
-            this.mainpanel.Size = new Size(0x147, 0xe8);
+            this.mainpanel.Size = new Size(327, 232);
             this.mainpanel.TabIndex = 11;
             this.mainpanel.MouseMove += new MouseEventHandler(this.loadserver_MouseMove);
             this.mainpanel.MouseDown += new MouseEventHandler(this.loadserver_MouseDown);
             this.mainpanel.MouseUp += new MouseEventHandler(this.loadserver_MouseUp);
             this.close.Image = Properties.Resources.closedefault;
-            this.close.Location = new Point(0x12d, 3);
+            this.close.Location = new Point(301, 3);
             this.close.Name = "close";
-            this.close.Size = new Size(0x12, 0x12);
+            this.close.Size = new Size(18, 18);
             this.close.TabIndex = 12;
             this.close.TabStop = false;
             this.close.MouseLeave += new EventHandler(this.close_MouseLeave);
@@ -233,7 +232,7 @@ namespace ServiceManager
             this.label5.ForeColor = Color.White;
             this.label5.Location = new Point(8, 3);
             this.label5.Name = "label5";
-            this.label5.Size = new Size(0x49, 0x11);
+            this.label5.Size = new Size(73, 17);
             this.label5.TabIndex = 11;
             this.label5.Text = "Add Server";
             this.label5.MouseMove += new MouseEventHandler(this.loadserver_MouseMove);
@@ -242,7 +241,7 @@ namespace ServiceManager
             base.AutoScaleDimensions = new SizeF(6f, 13f);
             base.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.White;
-            base.ClientSize = new Size(0x14f, 240);
+            base.ClientSize = new Size(335, 240);
             base.Controls.Add(this.mainpanel);
             this.ForeColor = Color.Black;
             base.FormBorderStyle = FormBorderStyle.None;
@@ -354,9 +353,9 @@ namespace ServiceManager
             // - 81.
             if (base.Height != 240)
             {
-                this.connect.Size = new Size(0xa6, 0x9b);
-                this.cancel.Size = new Size(0xa6, 0x9b);
-                this.connect.Location = new Point(this.cancel.Location.X - 0x55, this.cancel.Location.Y);
+                this.connect.Size = new Size(166, 155);
+                this.cancel.Size = new Size(166, 155);
+                this.connect.Location = new Point(this.cancel.Location.X - 85, this.cancel.Location.Y);
             }
         }
 
@@ -444,7 +443,7 @@ namespace ServiceManager
         {
             // Width - 1 keeps the one-pixel border inside the panel, because DrawRectangle covers
             // width + 1 pixels.
-            using (Pen pen = new Pen(Color.FromArgb(0x75, 0x8b, 0xc5)))
+            using (Pen pen = new Pen(Color.FromArgb(117, 139, 197)))
             {
                 e.Graphics.DrawRectangle(pen, 0, 0, this.panel2.Width - 1, this.panel2.Height - 1);
             }
@@ -452,7 +451,7 @@ namespace ServiceManager
 
         private void panel3_Paint(object sender, PaintEventArgs e)
         {
-            using (Pen pen = new Pen(Color.FromArgb(0x75, 0x8b, 0xc5)))
+            using (Pen pen = new Pen(Color.FromArgb(117, 139, 197)))
             {
                 e.Graphics.DrawRectangle(pen, 0, 0, this.panel3.Width - 1, this.panel3.Height - 1);
             }
@@ -460,7 +459,7 @@ namespace ServiceManager
 
         private void panel4_Paint(object sender, PaintEventArgs e)
         {
-            using (Pen pen = new Pen(Color.FromArgb(0x75, 0x8b, 0xc5)))
+            using (Pen pen = new Pen(Color.FromArgb(117, 139, 197)))
             {
                 e.Graphics.DrawRectangle(pen, 0, 0, this.panel4.Width - 1, this.panel4.Height - 1);
             }
@@ -468,7 +467,7 @@ namespace ServiceManager
 
         private void panel5_Paint(object sender, PaintEventArgs e)
         {
-            using (Pen pen = new Pen(Color.FromArgb(0x75, 0x8b, 0xc5)))
+            using (Pen pen = new Pen(Color.FromArgb(117, 139, 197)))
             {
                 e.Graphics.DrawRectangle(pen, 0, 0, this.panel5.Width - 1, this.panel5.Height - 1);
             }
@@ -485,10 +484,10 @@ namespace ServiceManager
             // Four rings, each one pixel further out and lighter, fill the 4 px margin around
             // mainpanel as a shadow. A one-pixel pen draws Width + 1 pixels, so each ring grows by
             // 2.
-            using (Pen pen1 = new Pen(Color.FromArgb(0x8f, 0x92, 0x9b)))
-            using (Pen pen2 = new Pen(Color.FromArgb(0xa7, 0xaa, 0xb3)))
-            using (Pen pen3 = new Pen(Color.FromArgb(0xba, 0xbc, 200)))
-            using (Pen pen4 = new Pen(Color.FromArgb(0xcc, 0xd0, 0xdb)))
+            using (Pen pen1 = new Pen(Color.FromArgb(143, 146, 155)))
+            using (Pen pen2 = new Pen(Color.FromArgb(167, 170, 179)))
+            using (Pen pen3 = new Pen(Color.FromArgb(186, 188, 200)))
+            using (Pen pen4 = new Pen(Color.FromArgb(204, 208, 219)))
             {
                 e.Graphics.DrawRectangle(pen1, bounds.Left - 1, bounds.Top - 1, this.mainpanel.Width + 1, this.mainpanel.Height + 1);
                 e.Graphics.DrawRectangle(pen2, bounds.Left - 2, bounds.Top - 2, this.mainpanel.Width + 3, this.mainpanel.Height + 3);
@@ -501,7 +500,7 @@ namespace ServiceManager
         {
             Rectangle area = new Rectangle(0, 0, this.panel1.Width, this.panel1.Height);
             // An angle of 0 makes the gradient run left to right.
-            using (LinearGradientBrush brush = new LinearGradientBrush(area, Color.FromArgb(0xec, 0xee, 0xf4), Color.FromArgb(230, 0xe9, 0xf2), 0f))
+            using (LinearGradientBrush brush = new LinearGradientBrush(area, Color.FromArgb(236, 238, 244), Color.FromArgb(230, 233, 242), 0f))
             {
                 e.Graphics.FillRectangle(brush, area);
             }
