@@ -114,7 +114,7 @@ namespace ServiceManager
            //Appending the ... and adjusting the length of the label.
            label1.Text = AppendingStatusString(Form1.paramtersForConfigureService[0], label1);
            //Adjusting the length of the help text for each of the box.
-           label4.Size = new Size(156, Convert.ToInt32(Form1.paramtersForConfigureService[5].Length/28 * 13 + 13));
+           label4.Size = new Size(156, Form1.paramtersForConfigureService[5].Length/28 * 13 + 13);
            //Writing the help text to the  box     
            label4.Text = Form1.paramtersForConfigureService[5];
            //Loading both the combo boxes so that it contains the options you can select.
@@ -122,7 +122,7 @@ namespace ServiceManager
            // LoadComboBox2 must run first, because the action it preselects in comboBox2 decides
            // below whether the search collects running dependents to stop or stopped dependents to
            // start.
-           LoadComboBox2( Form1.paramtersForConfigureService[1].ToString());
+           LoadComboBox2( Form1.paramtersForConfigureService[1]);
            // Apply and Cancel stay disabled until SearchingDependentServiceThread has filled
            // listBox1 or dependentService, so StartStop cannot begin before the dependency lists
            // are built.
@@ -159,9 +159,7 @@ namespace ServiceManager
            try
            {
 
-               Graphics graphics;
-
-               graphics = this.CreateGraphics();
+               Graphics graphics = this.CreateGraphics();
 
                SizeF sizeF = graphics.MeasureString(s, label.Font);
                graphics.Dispose();
@@ -401,13 +399,12 @@ namespace ServiceManager
        {
            // Running or Start Pending offers only Stop, Stopped or Stop Pending offers Start and
            // Restart, and any other state offers all three. The first offer is preselected.
-           if (string.Compare(s.ToString(), "Running", true) == 0 || string.Compare(s.ToString(), "Start Pending", true) == 0)
+           if (string.Compare(s, "Running", true) == 0 || string.Compare(s, "Start Pending", true) == 0)
            {
-               string s1 = "Stop";
-               comboBox2.Items.Add(s1);
+               comboBox2.Items.Add("Stop");
                comboBox2.Text = "Stop";
            }
-           else if (s == "Stopped" || string.Compare(s.ToString(), "Stop Pending", true) == 0)
+           else if (s == "Stopped" || string.Compare(s, "Stop Pending", true) == 0)
            {
                string[] comboBox2String = new string[2];
                comboBox2String[0] = "Start";
@@ -595,9 +592,8 @@ namespace ServiceManager
                    e.Graphics.DrawRectangle(pen, e.ClipRectangle.Left, e.ClipRectangle.Top, e.ClipRectangle.Width - 1, e.ClipRectangle.Height - 1);
 
                    e.Graphics.DrawRectangle(pen, e.ClipRectangle.Left + 4, e.ClipRectangle.Top + 4, e.ClipRectangle.Width - 9, e.ClipRectangle.Height - 9);
-                   Rectangle rectangle = e.ClipRectangle;
-                   Rectangle rectangle1 = new Rectangle(rectangle.Left + 4, e.ClipRectangle.Top + 4, Convert.ToInt32(((e.ClipRectangle.Width - 9) * status()) / 100), e.ClipRectangle.Height - 9);
-                   e.Graphics.FillRectangle(brush, rectangle1);
+                   Rectangle bar = new Rectangle(e.ClipRectangle.Left + 4, e.ClipRectangle.Top + 4, ((e.ClipRectangle.Width - 9) * status()) / 100, e.ClipRectangle.Height - 9);
+                   e.Graphics.FillRectangle(brush, bar);
                }
            }
        }
@@ -667,7 +663,7 @@ namespace ServiceManager
            timerForDisplayCount++;
            statuslabel.Show();
            //If service is stopped
-           if (actionFinished && string.Compare(Form1.paramtersForConfigureService[1].ToString(), "Running", true) == 0)
+           if (actionFinished && string.Compare(Form1.paramtersForConfigureService[1], "Running", true) == 0)
            {
                // The branch follows the state recorded before the action, since
                // paramtersForConfigureService[1] is flipped only when the display ends. So
@@ -719,7 +715,7 @@ namespace ServiceManager
                }
            }
            //If Service is running
-           if (actionFinished && string.Compare(Form1.paramtersForConfigureService[1].ToString(), "Stopped", true) == 0)
+           if (actionFinished && string.Compare(Form1.paramtersForConfigureService[1], "Stopped", true) == 0)
            {
                if (returnValueArray[0] == "Success" && timerForDisplayCount < 2)
                {
@@ -776,7 +772,7 @@ namespace ServiceManager
                panel1.Hide();
                statuslabel.Hide();
                Height = Height - 60;
-               if (returnValueArray[1] == "Success" && Form1.paramtersForConfigureService[1].ToString() == "Running")
+               if (returnValueArray[1] == "Success" && Form1.paramtersForConfigureService[1] == "Running")
                {
                    // After a successful stop or start the stored state is flipped, so that the
                    // next Apply and the next timer2 run treat the service as being in the other
@@ -784,7 +780,7 @@ namespace ServiceManager
                    Form1.paramtersForConfigureService[1] = "Stopped";
                    
                }
-               else if (returnValueArray[1] == "Success" && Form1.paramtersForConfigureService[1].ToString() == "Stopped")
+               else if (returnValueArray[1] == "Success" && Form1.paramtersForConfigureService[1] == "Stopped")
                {
                    Form1.paramtersForConfigureService[1] = "Running";
 
@@ -801,11 +797,11 @@ namespace ServiceManager
                panel1.Hide();
                statuslabel.Hide();
                Height = Height - 60;
-               if (returnValueArray[1] == "Success" && Form1.paramtersForConfigureService[1].ToString() == "Running")
+               if (returnValueArray[1] == "Success" && Form1.paramtersForConfigureService[1] == "Running")
                {
                    Form1.paramtersForConfigureService[1] = "Stopped";
                }
-               else if (returnValueArray[1] == "Success" && Form1.paramtersForConfigureService[1].ToString() == "Stopped")
+               else if (returnValueArray[1] == "Success" && Form1.paramtersForConfigureService[1] == "Stopped")
                {
                    Form1.paramtersForConfigureService[1] = "Running";
                }
@@ -891,7 +887,7 @@ namespace ServiceManager
 
        private void close_MouseClick(object sender, MouseEventArgs e)
        {
-           close.Image = (Image)ServiceManager.Properties.Resources.close_click;
+           close.Image = ServiceManager.Properties.Resources.close_click;
        }
 
        private void close_Click(object sender, EventArgs e)
@@ -905,7 +901,7 @@ namespace ServiceManager
        /// <param name="e"></param>
        private void close_MouseHover(object sender, EventArgs e)
        {
-           close.Image = (Image)ServiceManager.Properties.Resources.close_rollover;
+           close.Image = ServiceManager.Properties.Resources.close_rollover;
        }
        /// <summary>
        ///Mouse leaving the control
@@ -914,7 +910,7 @@ namespace ServiceManager
        /// <param name="e"></param>
        private void close_MouseLeave(object sender, EventArgs e)
        {
-           close.Image = (Image)ServiceManager.Properties.Resources.closedefault;
+           close.Image = ServiceManager.Properties.Resources.closedefault;
        }
        /// <summary>
        /// Apply button mouse leaving the control
@@ -923,7 +919,7 @@ namespace ServiceManager
        /// <param name="e"></param>
        private void Apply_MouseLeave(object sender, EventArgs e)
        {
-           Apply.Image = (Image)ServiceManager.Properties.Resources.Apply_Default;
+           Apply.Image = ServiceManager.Properties.Resources.Apply_Default;
        }
        /// <summary>
        /// Apply button mouse pressed on the control
@@ -932,7 +928,7 @@ namespace ServiceManager
        /// <param name="e"></param>
        private void Apply_MouseDown(object sender, MouseEventArgs e)
        {
-           Apply.Image = (Image)ServiceManager.Properties.Resources.Apply_Click;
+           Apply.Image = ServiceManager.Properties.Resources.Apply_Click;
        }
        /// <summary>
        ///Apply button mouse getting into the control
@@ -941,7 +937,7 @@ namespace ServiceManager
        /// <param name="e"></param>
        private void Apply_MouseHover(object sender, EventArgs e)
        {
-           Apply.Image = (Image)ServiceManager.Properties.Resources.Apply_Rover;
+           Apply.Image = ServiceManager.Properties.Resources.Apply_Rover;
        }
        /// <summary>
        /// Cancel button mouse leaving the control
@@ -950,7 +946,7 @@ namespace ServiceManager
        /// <param name="e"></param>
        private void Cancel_MouseLeave(object sender, EventArgs e)
        {
-           Cancel.Image = (Image)ServiceManager.Properties.Resources.Cancel1_Default;
+           Cancel.Image = ServiceManager.Properties.Resources.Cancel1_Default;
        }
        /// <summary>
        ///Cancel button mouse pressed on the control
@@ -959,12 +955,12 @@ namespace ServiceManager
        /// <param name="e"></param>
        private void Cancel_MouseDown(object sender, MouseEventArgs e)
        {
-           Cancel.Image = (Image)ServiceManager.Properties.Resources.Cancel1_Click;
+           Cancel.Image = ServiceManager.Properties.Resources.Cancel1_Click;
        }
 
        private void Cancel_MouseHover(object sender, EventArgs e)
        {
-           Cancel.Image = (Image)ServiceManager.Properties.Resources.Cancel1_Rover;
+           Cancel.Image = ServiceManager.Properties.Resources.Cancel1_Rover;
        }
 
        #region Windows Form Designer generated code

@@ -604,12 +604,11 @@ namespace ServiceManager
 
         private void bottompanel_Paint(object sender, PaintEventArgs e)
         {
-            LinearGradientMode LGM11 = new LinearGradientMode();
-            LGM11 = LinearGradientMode.Vertical;
+            LinearGradientMode mode = LinearGradientMode.Vertical;
             // The gradient uses a fixed 529 x 35 area, whatever the panel's actual size.
-            LinearGradientBrush lgb7 = new LinearGradientBrush(new Rectangle(0, 0, 529, 35), Color.FromArgb(140, 153, 187), Color.FromArgb(74, 88, 125), LGM11);
-            e.Graphics.FillRectangle(lgb7, new Rectangle(0, 0, 529, 35));
-            lgb7.Dispose();
+            LinearGradientBrush brush = new LinearGradientBrush(new Rectangle(0, 0, 529, 35), Color.FromArgb(140, 153, 187), Color.FromArgb(74, 88, 125), mode);
+            e.Graphics.FillRectangle(brush, new Rectangle(0, 0, 529, 35));
+            brush.Dispose();
         }
 
         //timer used for the refresh interval
@@ -709,8 +708,8 @@ namespace ServiceManager
 
         private void refreshtextbox_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Only the digits 0-9 and backspace (char 8) are let through from the keyboard.
-            if (!Regex.IsMatch(e.KeyChar.ToString(), "^[0-9]$") && e.KeyChar != 8)
+            // Only the digits 0-9 and backspace are let through from the keyboard.
+            if (!Regex.IsMatch(e.KeyChar.ToString(), "^[0-9]$") && e.KeyChar != '\b')
             {
                 e.Handled = true;
             }
@@ -755,11 +754,11 @@ namespace ServiceManager
                         messagebox("The refresh interval should lie between 3-60 minutes");
                         if (minutes < 3)
                         {
-                            refreshtextbox.Text = Convert.ToString(3);
+                            refreshtextbox.Text = "3";
                         }
                         if (minutes > 60)
                         {
-                            refreshtextbox.Text = Convert.ToString(60);
+                            refreshtextbox.Text = "60";
                         }
 
                     }
@@ -857,7 +856,7 @@ namespace ServiceManager
                 // While the panel's left edge is left of the service panel's centre, each tick
                 // moves it right by a quarter and down by half of backgroundpanel's size, and
                 // shrinks it by half, so it collapses toward a point.
-                if (p.X < Convert.ToInt32(servicepanel.Width / 2))
+                if (p.X < servicepanel.Width / 2)
                 {
                     toolmoving = true;
                     morefreetoolspanel.Location = new System.Drawing.Point(morefreetoolspanel.Location.X + (backgroundpanel.Width) / 4, morefreetoolspanel.Location.Y + backgroundpanel.Height / 2);
@@ -872,7 +871,7 @@ namespace ServiceManager
                     // stops.
                     morefreetoolslabel.Enabled = true;
                     ShufflingArray(latestTool, true);
-                    morefreetoolslabel.Location = new Point(Convert.ToInt32(servicepanel.Width / 2 - morefreetoolslabel.Width / 2), 2);
+                    morefreetoolslabel.Location = new Point(servicepanel.Width / 2 - morefreetoolslabel.Width / 2, 2);
                     bottompanel.Controls.Add(morefreetoolslabel);
                     // The panel is invalidated only when the colour factor actually changes back
                     // to 1.

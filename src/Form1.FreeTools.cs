@@ -196,7 +196,7 @@ namespace ServiceManager
                 if (string.Compare(morefreetoolslabel.Parent.Name, "bottompanel") == 0 && toolsinitialized)
                 {
                     ToolsHeaderPanel.Controls.Add(morefreetoolslabel);
-                    morefreetoolslabel.Location = new Point(Convert.ToInt32((ToolsHeaderPanel.Width / 2) - (morefreetoolslabel.Width / 2)), 5);
+                    morefreetoolslabel.Location = new Point((ToolsHeaderPanel.Width / 2) - (morefreetoolslabel.Width / 2), 5);
                     morefreetoolspanel.Hide();
                     morefreetoolspanel.Show();
                     // Places the panel so its bottom edge sits just above bottompanel.
@@ -299,7 +299,7 @@ namespace ServiceManager
             {
                 // Only Win32Exception is handled. Any other failure from Process.Start escapes
                 // this handler.
-                Process p = Process.Start("https://community.tools-vendor.example/?plink=ws-m");
+                Process.Start("https://community.tools-vendor.example/?plink=ws-m");
             }
             catch (Win32Exception)
             {

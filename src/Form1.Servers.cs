@@ -63,29 +63,29 @@ namespace ServiceManager
                                         {
                                             for (int i = 4; i < 11; i++)
                                             {
-                                                if (temporarycache[i].ToString() != string.Empty)
+                                                if (temporarycache[i] != string.Empty)
                                                 {
                                                     (systemInformationHashTable[tempserver] as systemDetails).defaultservices[i - 4] = Convert.ToInt32(temporarycache[i]);
                                                 }
                                             }
                                             (systemInformationHashTable[tempserver] as systemDetails).customservices.AddFirst(temporarycache[11]);
-                                            if (temporarycache[12].ToString() != string.Empty)
+                                            if (temporarycache[12] != string.Empty)
                                             {
                                                 (systemInformationHashTable[tempserver] as systemDetails).customservices.AddLast(temporarycache[12]);
                                             }
-                                            if (temporarycache[13].ToString() != string.Empty)
+                                            if (temporarycache[13] != string.Empty)
                                             {
                                                 (systemInformationHashTable[tempserver] as systemDetails).customservices.AddLast(temporarycache[13]);
                                             }
-                                            if (temporarycache[14].ToString() != string.Empty)
+                                            if (temporarycache[14] != string.Empty)
                                             {
                                                 (systemInformationHashTable[tempserver] as systemDetails).customservices.AddLast(temporarycache[14]);
                                             }
-                                            if (temporarycache[15].ToString() != string.Empty)
+                                            if (temporarycache[15] != string.Empty)
                                             {
                                                 (systemInformationHashTable[tempserver] as systemDetails).customservices.AddLast(temporarycache[15]);
                                             }
-                                            if (temporarycache[16].ToString() != string.Empty)
+                                            if (temporarycache[16] != string.Empty)
                                             {
                                                 (systemInformationHashTable[tempserver] as systemDetails).customservices.AddLast(temporarycache[16]);
                                             }
@@ -211,13 +211,13 @@ namespace ServiceManager
         }
         private void defineserveradditionpageiconsforviewservicespage(int position, string s)
         {
-            int value = Math.DivRem(configurationpanel.Width - serverlist1.Width - 40, 3, out value);
+            int value = (configurationpanel.Width - serverlist1.Width - 40) / 3;
 
             servicepanel.Controls.Add(servicePageServer[position]);
             servicePageServer[position].Location = new Point(19 + serverlist1.Width + 20 + position * value, serverlist1.Location.Y - 6);
             if (this.Height > 650)
             {
-                servicePageServer[position].Size = new Size(Convert.ToInt32((value - 40) * (this.Height / 650)), Convert.ToInt32(24 * (this.Height / 650)));
+                servicePageServer[position].Size = new Size((value - 40) * (this.Height / 650), 24 * (this.Height / 650));
             }
             else
             {
@@ -235,7 +235,7 @@ namespace ServiceManager
             servicePageServerLabel[position].Location = new Point(25, 8);
             if (this.Height > 650)
             {
-                servicePageServerLabel[position].Size = new Size(Convert.ToInt32((value - 44) * (this.Height / 650)), Convert.ToInt32(17 * (this.Height / 650)));
+                servicePageServerLabel[position].Size = new Size((value - 44) * (this.Height / 650), 17 * (this.Height / 650));
             }
             else
             {
@@ -266,7 +266,7 @@ namespace ServiceManager
         {
             Label lblsender = (Label)sender;
             Panel p = (Panel)lblsender.Parent;
-            string s = lblsender.Text.ToString();
+            string s = lblsender.Text;
             Graphics g = this.CreateGraphics();
             SizeF actualsize = g.MeasureString(lblsender.Text, lblsender.Font);
             g.Dispose();
@@ -312,7 +312,7 @@ namespace ServiceManager
             Graphics g = this.CreateGraphics();
             SizeF actualsize = g.MeasureString(lblsender.Text, lblsender.Font);
             g.Dispose();
-            string s = lblsender.Text.ToString();
+            string s = lblsender.Text;
             if (s != "")
             {
                 p1.Show();
@@ -348,13 +348,13 @@ namespace ServiceManager
         private void defineserveradditionpageicons(int position, string s)
         {
 
-            int value = Math.DivRem(configurationpanel.Width - serverlist.Width - 20, 3, out value);
+            int value = (configurationpanel.Width - serverlist.Width - 20) / 3;
 
             configurationpanel.Controls.Add(configurePageServer[position]);
             configurePageServer[position].Location = new Point(19 + serverlist.Width + 20 + position * value, serverlist.Location.Y - 8);
             if (this.Height > 650)
             {
-                configurePageServer[position].Size = new Size(Convert.ToInt32((value - 40) * (this.Height / 650)), Convert.ToInt32(24 * (this.Height / 650)));
+                configurePageServer[position].Size = new Size((value - 40) * (this.Height / 650), 24 * (this.Height / 650));
             }
             else
             {
@@ -374,8 +374,8 @@ namespace ServiceManager
             configurePageServerLabel[position].Location = new Point(configurePageServerPicture[position].Bounds.Right + 5, 10);
             if (this.Height > 650)
             {
-                configurePageServerLabel[position].Size = new Size(Convert.ToInt32((value - 90) * (this.Height / 650)), Convert.ToInt32(17 * (this.Height / 650)));
-                labelsize = new Size(Convert.ToInt32((value - 90) * (this.Height / 650)), Convert.ToInt32(17 * (this.Height / 650)));
+                configurePageServerLabel[position].Size = new Size((value - 90) * (this.Height / 650), 17 * (this.Height / 650));
+                labelsize = new Size((value - 90) * (this.Height / 650), 17 * (this.Height / 650));
             }
             else
             {
@@ -527,7 +527,7 @@ namespace ServiceManager
         private void GetFocusedServer(object sender)
         {
             Panel p;
-            string type = sender.GetType().Name.ToString();
+            string type = sender.GetType().Name;
             if (string.Compare(type, "Label") == 0)
             {
                 Label lblsender = (Label)sender;
@@ -586,7 +586,7 @@ namespace ServiceManager
 
                 Panel p1 = (Panel)sender;
                 MouseEventArgs me = (MouseEventArgs)e;
-                Rectangle rect = new Rectangle(); rect = new Rectangle(p1.Controls["delete"].Location.X, p1.Controls["delete"].Location.Y, p1.Controls["delete"].Size.Width, p1.Controls["delete"].Size.Height);
+                Rectangle rect = new Rectangle(p1.Controls["delete"].Location.X, p1.Controls["delete"].Location.Y, p1.Controls["delete"].Size.Width, p1.Controls["delete"].Size.Height);
                 if (rect.Contains(new Point(me.X, me.Y)))
                 {
                     GetFocusedServer(sender);
@@ -672,7 +672,7 @@ namespace ServiceManager
             {
                 if (gettingpositionfromkey(selectedlabel) == i)
                 {
-                    configurePageServerLabel[i].Font = new Font("Microsoft sans serif", 8.25F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Underline))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+                    configurePageServerLabel[i].Font = new Font("Microsoft sans serif", 8.25F, FontStyle.Bold | FontStyle.Underline, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
                     configurePageServerLabel[i].Text = GettingKeyFromHashTable(selectedlabel, true);
                     configurePageServerLabel[i].AccessibleName = GettingKeyFromHashTable(selectedlabel, false);
                     toolTip1.SetToolTip(configurePageServerLabel[i], GettingKeyFromHashTable(selectedlabel, true));
@@ -693,7 +693,7 @@ namespace ServiceManager
             {
                 if (gettingpositionfromkey(selectedlabel) == i)
                 {
-                    servicePageServerLabel[i].Font = new Font("Microsoft sans serif", 8.25F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Underline))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+                    servicePageServerLabel[i].Font = new Font("Microsoft sans serif", 8.25F, FontStyle.Bold | FontStyle.Underline, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
                     servicePageServerLabel[i].Text = GettingKeyFromHashTable(selectedlabel, true);
                     servicePageServerLabel[i].AccessibleName = GettingKeyFromHashTable(selectedlabel, false);
                     toolTip1.SetToolTip(servicePageServerLabel[i], GettingKeyFromHashTable(selectedlabel, true));

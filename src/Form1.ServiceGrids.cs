@@ -105,7 +105,7 @@ namespace ServiceManager
             foreach (String m in serversInPosition)
             {
                 j++;
-                if (String.Compare(m.ToString(), s) == 0)
+                if (String.Compare(m, s) == 0)
                 {
                     return j - 1;
                 }
@@ -198,13 +198,13 @@ namespace ServiceManager
                     case 3: mysql.Checked = true; break;
                     case 4: dhcp.Checked = true; break;
                     case 5: wmi.Checked = true; break;
-                    case 6: telnet.Checked = true; ; break;
+                    case 6: telnet.Checked = true; break;
                     case 7: sharepoint.Checked = true; break;
                     case 0: break;
                 }
                 // initialDefaultService must already have an entry for key;
                 // InitialCheckinginConfig creates it.
-                switch(Convert.ToInt32(((int[])initialDefaultService[key]).GetValue(i).ToString()))
+                switch(((int[])initialDefaultService[key])[i])
                 {
                     case 0: break;
                     case 1: exchange.Enabled = true; break;
@@ -235,10 +235,9 @@ namespace ServiceManager
         //Test if the default service exists for the server
         private bool ArrayContains(int j, String key)
         {
-            // Comparing the string forms gives the same result as comparing the integers.
             int[] df = ((systemDetails)systemInformationHashTable[key]).defaultservices;
             foreach (var f in df)
-                if (f.ToString() == j.ToString())
+                if (f == j)
                     return true;
             return false;
         }
@@ -443,8 +442,7 @@ namespace ServiceManager
                         return en.Key.ToString();
                     else if (fordisplay)
                     {
-                        string[] combokeys = new string[2];
-                        combokeys = en.Key.ToString().Split('/');
+                        string[] combokeys = en.Key.ToString().Split('/');
                         if (String.Compare(combokeys[0], "") == 0)
                             return combokeys[1];
                         else
@@ -464,7 +462,7 @@ namespace ServiceManager
             IDictionaryEnumerator en = systemInformationHashTable.GetEnumerator();
             while (en.MoveNext())
             {               
-                if (String.Compare((((systemDetails)en.Value).domainname + "/" + ((systemDetails)en.Value).servername).ToString(), s.ToString()) == 0)
+                if (String.Compare((((systemDetails)en.Value).domainname + "/" + ((systemDetails)en.Value).servername), s.ToString()) == 0)
                 {
                     if (((systemDetails)en.Value).domainname == "")
                         return ((systemDetails)en.Value).servername;
@@ -482,11 +480,11 @@ namespace ServiceManager
             IDictionaryEnumerator en = systemInformationHashTable.GetEnumerator();
             while (en.MoveNext())
             {
-                if (String.Compare((((systemDetails)en.Value).domainname + "/" + ((systemDetails)en.Value).servername).ToString(), s.ToString()) == 0 && !forui)
+                if (String.Compare((((systemDetails)en.Value).domainname + "/" + ((systemDetails)en.Value).servername), s.ToString()) == 0 && !forui)
                     return en.Key.ToString();
                 else if (forui)
                 {
-                    if(String.Compare((((systemDetails)en.Value).domainname + "/" + ((systemDetails)en.Value).servername).ToString(), s.ToString()) == 0)
+                    if(String.Compare((((systemDetails)en.Value).domainname + "/" + ((systemDetails)en.Value).servername), s.ToString()) == 0)
                          return ((systemDetails)en.Value).servername;
                 }
             }
@@ -686,7 +684,7 @@ namespace ServiceManager
             }
             else
             {
-                messagebox("No Servers to monitor").ToString();
+                messagebox("No Servers to monitor");
             }
         }
         //Calling Messagebox with custom message
@@ -740,7 +738,6 @@ namespace ServiceManager
         }
         private void tableLayoutPanel1_Paint(object sender, PaintEventArgs e)
         {
-            Graphics g = e.Graphics;
             // DrawRectangle covers width + 1 pixels, so subtracting 1 keeps the right and bottom
             // edges inside the panel.
             e.Graphics.DrawRectangle(new Pen(Color.FromArgb(219, 226, 227)), 0, 0, tableLayoutPanel1.Width - 1, tableLayoutPanel1.Height - 1);

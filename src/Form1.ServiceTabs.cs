@@ -409,8 +409,6 @@ namespace ServiceManager
 			Pen lightpen = new Pen(Color.FromArgb(174, 185, 213));
 			Rectangle lightrect = new Rectangle(viewallservicepanel.Bounds.Left - 7, viewallservicepanel.Bounds.Top - 9,
 				viewallservicepanel.Bounds.Width + 7, viewallservicepanel.Bounds.Height + 9);
-			Rectangle lightrect1 = new Rectangle(viewcustomservicepanel.Bounds.Left - 7, viewcustomservicepanel.Bounds.Top - 9,
-				viewcustomservicepanel.Bounds.Width + 7, viewcustomservicepanel.Bounds.Height + 9);
 			// The selected tab gets the light gradient and the other tab the darker one.
 			if (allServiceSelected == true)
 			{
@@ -465,8 +463,6 @@ namespace ServiceManager
 			Pen lightpen = new Pen(Color.FromArgb(174, 185, 213));
 			Rectangle lightrect = new Rectangle(viewallservicepanel.Bounds.Left - 7, viewallservicepanel.Bounds.Top - 9,
 				viewallservicepanel.Bounds.Width + 7, viewallservicepanel.Bounds.Height + 9);
-			Rectangle lightrect1 = new Rectangle(viewcustomservicepanel.Bounds.Left - 7, viewcustomservicepanel.Bounds.Top - 9,
-				viewcustomservicepanel.Bounds.Width + 7, viewcustomservicepanel.Bounds.Height + 9);
 
 			if (customServiceSelected == true)
 			{
@@ -532,7 +528,7 @@ namespace ServiceManager
 					morefreetoolslabel.Enabled = true;
 					ShufflingArray(latestTool, true);
 					// This centers the label horizontally. For example, 800 / 2 - 120 / 2 = 340.
-					morefreetoolslabel.Location = new Point(Convert.ToInt32((servicepanel.Width / 2) - (morefreetoolslabel.Width / 2)), 2);
+					morefreetoolslabel.Location = new Point((servicepanel.Width / 2) - (morefreetoolslabel.Width / 2), 2);
 					this.bottompanel.Controls.Add(this.morefreetoolslabel);
 					if (colorfactor != 1)
 					{

@@ -69,7 +69,7 @@ namespace ServiceManager
                     if (i != 0)
                         i = 3 - i;
                     int l = toolscount % 3;
-                    int m = Convert.ToInt32((backgroundpanel.Width - 80) / 3);
+                    int m = (backgroundpanel.Width - 80) / 3;
                     for (k = 0; k < toolscount + i; k++)
                         Tools[k].Location = new Point(startlocationarray[k], Tools[k].Location.Y);
                     for (k = 0; k < MoreFreeToolsStringArray.Length; k++)
@@ -80,9 +80,9 @@ namespace ServiceManager
                     // p. p is the panel height minus the header and tool heights, less 40 pixels.
                     int p = backgroundpanel.Height - ToolsHeaderPanel.Height - Tools[toolscount - 1].Size.Height - 40;
                     if (l != 0)
-                        Tools[toolscount + i].Location = new Point(Convert.ToInt32((ToolsPanel.Width - (300 + (m - Tools[toolscount - 1].Size.Width) * 2)) / 2) + (m * (toolscount + (3 - l))), Convert.ToInt32(p / 2));
+                        Tools[toolscount + i].Location = new Point((ToolsPanel.Width - (300 + (m - Tools[toolscount - 1].Size.Width) * 2)) / 2 + (m * (toolscount + (3 - l))), p / 2);
                     else
-                        Tools[toolscount + i].Location = new Point(Convert.ToInt32((ToolsPanel.Width - (300 + (m - Tools[toolscount - 1].Size.Width) * 2)) / 2) + (m * toolscount), Convert.ToInt32(p / 2));  
+                        Tools[toolscount + i].Location = new Point((ToolsPanel.Width - (300 + (m - Tools[toolscount - 1].Size.Width) * 2)) / 2 + (m * toolscount), p / 2);  
                 }
                 
             }
@@ -591,7 +591,6 @@ namespace ServiceManager
 
         void InitializeImage()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form1));
             redStatus = Resources.Status_Red;
             greenStatus = Resources.Status_Green;
             deleteImage = Resources.Delete_Icon_Disable;
@@ -759,8 +758,7 @@ namespace ServiceManager
                                 allServiceHashTable.Add(sd.domainname + "/" + sd.servername, connection.svc);
                                 try
                                 {
-                                    string s;
-                                    s = sd.domainname + "/" + sd.servername;
+                                    string s = sd.domainname + "/" + sd.servername;
                                     if (serversInPosition.Count != 0)
                                         serversInPosition.AddLast(s);
                                     else
@@ -768,8 +766,7 @@ namespace ServiceManager
                                 }
                                 catch
                                 {
-                                    string s;
-                                    s = sd.domainname + "/" + sd.servername;
+                                    string s = sd.domainname + "/" + sd.servername;
                                     serversInPosition.AddLast(s);
                                 }
                                 // This runs on a worker thread, so the pages change through Invoke.
@@ -824,7 +821,7 @@ namespace ServiceManager
                         uiChangeOnSuccess uichangef = ConnectionFailure;
                         this.Invoke(uichangef);
                         if (refreshingTheThreeServers == false && refreshFlag == false)
-                            messagebox("Failed to connect: " + sd.servername + "\n\nError information: " + returnValueFromConnection.ToString());
+                            messagebox("Failed to connect: " + sd.servername + "\n\nError information: " + returnValueFromConnection);
 
                     }
                  
@@ -873,7 +870,7 @@ namespace ServiceManager
                         
                     {
                         ToolsHeaderPanel.Controls.Add(morefreetoolslabel);
-                        morefreetoolslabel.Location = new Point(Convert.ToInt32(servicepanel.Width / 2 - morefreetoolslabel.Width / 2), 5);
+                        morefreetoolslabel.Location = new Point(servicepanel.Width / 2 - morefreetoolslabel.Width / 2, 5);
                         morefreetoolspanel.Hide();
                         morefreetoolspanel.Show();
                         morefreetoolspanel.Location = new Point(backgroundpanel.Location.X, this.Height - (bottompanel.Height + backgroundpanel.Height));

@@ -25,7 +25,7 @@ namespace ServiceManager
             // names, so names are read from position i + 1 and the loop runs Count - 1 times. For
             // ["2", "svcA", "svcB"] it builds rows 0 and 1. An empty list gives a bound of -1, so
             // no rows are built.
-            for (int i = 0; i < Convert.ToInt32((((systemDetails)systemInformationHashTable[GettingKeyFromHashTable(focusedServer, false)])).customservices.Count - 1); i++)
+            for (int i = 0; i < (((systemDetails)systemInformationHashTable[GettingKeyFromHashTable(focusedServer, false)])).customservices.Count - 1; i++)
             {
                 tableLabels[i] = new Label();
                 TableLabelAdd(i, GetElementfromlinkedlist(i + 1, (((systemDetails)systemInformationHashTable[GettingKeyFromHashTable(focusedServer, false)])).customservices));
@@ -300,7 +300,7 @@ namespace ServiceManager
             statuslabelstring.Text = AppendingStatusString(connection.statustext);
             using (Pen pen = new Pen(Color.FromArgb(85,118,180))) e.Graphics.DrawRectangle(pen, e.ClipRectangle.Left, e.ClipRectangle.Top, e.ClipRectangle.Width - 1, e.ClipRectangle.Height - 1);
             using (Pen pen = new Pen(Color.FromArgb(85,118,180))) e.Graphics.DrawRectangle(pen, e.ClipRectangle.Left+4, e.ClipRectangle.Top +4, e.ClipRectangle.Width - 9, e.ClipRectangle.Height -9);
-            Rectangle rect = new Rectangle(e.ClipRectangle.Left + 4, e.ClipRectangle.Top + 4, Convert.ToInt32((e.ClipRectangle.Width - 9) * connection.progress / 100), e.ClipRectangle.Height - 9);
+            Rectangle rect = new Rectangle(e.ClipRectangle.Left + 4, e.ClipRectangle.Top + 4, (e.ClipRectangle.Width - 9) * connection.progress / 100, e.ClipRectangle.Height - 9);
             using (SolidBrush brush = new SolidBrush(Color.FromArgb(85,118,180))) e.Graphics.FillRectangle(brush, rect);
             }
            

@@ -344,9 +344,9 @@ namespace ServiceManager
                     {
                         Tools[i] = new transparentpicturebox();
                         Tools[i].Size = new Size(100, 75);
-                        int s = Convert.ToInt32((backgroundpanel.Width - 80) / 3);
+                        int s = (backgroundpanel.Width - 80) / 3;
                         int sp = backgroundpanel.Height - ToolsHeaderPanel.Height - Tools[i].Size.Height - 40;
-                        Tools[i].Location = new Point(Convert.ToInt32((ToolsPanel.Width - (300 + 2 * (s - Tools[0].Size.Width))) / 2) + s * i, Convert.ToInt32(sp / 2));
+                        Tools[i].Location = new Point((ToolsPanel.Width - (300 + 2 * (s - Tools[0].Size.Width))) / 2 + s * i, sp / 2);
                         Tools[i].SizeMode = PictureBoxSizeMode.StretchImage;
                         startlocationarray[i] = Tools[i].Bounds.Left;
                         endlocationarray[i] = Tools[i].Bounds.Right;
@@ -358,7 +358,7 @@ namespace ServiceManager
                             ToolsLabel[i] = new transparentlabel();
                             ToolsLabel[i].AutoSize = false;
                             ToolsLabel[i].Size = new Size(100, 75);
-                            ToolsLabel[i].Location = new Point(Convert.ToInt32((ToolsPanel.Width - (300 + 2 * (s - Tools[0].Size.Width))) / 2) + Convert.ToInt32((backgroundpanel.Width - 80) / 3) * i, Tools[i].Bounds.Bottom + 10);
+                            ToolsLabel[i].Location = new Point((ToolsPanel.Width - (300 + 2 * (s - Tools[0].Size.Width))) / 2 + s * i, Tools[i].Bounds.Bottom + 10);
                             ToolsLabel[i].ForeColor = Color.WhiteSmoke;
                             ToolsLabel[i].Font = new Font("Trebuchet MS", 7, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
                             ToolsLabel[i].TextAlign = ContentAlignment.TopCenter;
@@ -385,7 +385,7 @@ namespace ServiceManager
 
                     }
                     int temporaryrem = toolscount % 3;
-                    int midmove = Convert.ToInt32((backgroundpanel.Width - 80) / 3);
+                    int midmove = (backgroundpanel.Width - 80) / 3;
                     Tools[toolscount + addimages] = new transparentpicturebox();
                     if (this.Height == 650)
                     {
@@ -405,11 +405,11 @@ namespace ServiceManager
                     int spm = backgroundpanel.Height - ToolsHeaderPanel.Height - Tools[toolscount - 1].Size.Height - 40;
                     if (temporaryrem != 0)
                     {
-                        Tools[toolscount + addimages].Location = new Point(Convert.ToInt32((ToolsPanel.Width - (300 + 2 * (midmove - Tools[toolscount - 1].Size.Width))) / 2) + midmove * (toolscount + (3 - temporaryrem)), Convert.ToInt32(spm / 2));
+                        Tools[toolscount + addimages].Location = new Point((ToolsPanel.Width - (300 + 2 * (midmove - Tools[toolscount - 1].Size.Width))) / 2 + midmove * (toolscount + (3 - temporaryrem)), spm / 2);
                     }
                     else
                     {
-                        Tools[toolscount + addimages].Location = new Point(Convert.ToInt32((ToolsPanel.Width - (300 + 2 * (midmove - Tools[toolscount - 1].Size.Width))) / 2) + midmove * toolscount, Convert.ToInt32(spm / 2));
+                        Tools[toolscount + addimages].Location = new Point((ToolsPanel.Width - (300 + 2 * (midmove - Tools[toolscount - 1].Size.Width))) / 2 + midmove * toolscount, spm / 2);
                     }
                     for (int j = 0; j < startlocationarray.Length - toolscount; j++)
                     {
@@ -459,8 +459,8 @@ namespace ServiceManager
                     {
                         divisor = getgcd(10, startlocationarray[3] - startlocationarray[0]);
                     }
-                    leftscrolltimer.Interval = Convert.ToInt32(leftscrolltimer.Interval * 10 / divisor);
-                    rightscrolltimer.Interval = Convert.ToInt32(rightscrolltimer.Interval * 10 / divisor);
+                    leftscrolltimer.Interval = leftscrolltimer.Interval * 10 / divisor;
+                    rightscrolltimer.Interval = rightscrolltimer.Interval * 10 / divisor;
 
                 }
                 else

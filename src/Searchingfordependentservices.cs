@@ -57,8 +57,7 @@ namespace ServiceManager
 
             //Executing query
 
-            int result = ExecuteQuery(scope, objquery);
-            return result;
+            return ExecuteQuery(scope, objquery);
             }
             catch (Exception ex) 
             {
