@@ -211,7 +211,7 @@ namespace ServiceManager
                             {
 
                                 GraphicsPath[] gp = new GraphicsPath[4];
-                                for (int i = 0; i < 4; i++)
+                                for (int i = 0; i < gp.Length; i++)
                                 {
                                     gp[i] = new GraphicsPath();
                                 }
@@ -291,11 +291,6 @@ namespace ServiceManager
                 {
                     FirstPositionFreeTool = toolscount + j;
                 }
-                int[] startlocation = new int[toolscount + j + 1];
-                for (int i = 0; i < toolscount + j + 1; i++)
-                {
-                    startlocation[i] = Tools[i].Location.X;
-                }
             }
             catch
             {
@@ -303,11 +298,6 @@ namespace ServiceManager
                 if (j != 0)
                     j = 3 - j;
                 FirstPositionFreeTool = toolscount + j - 1;
-                int[] startlocation = new int[toolscount + j + 1];
-                for (int i = 0; i < toolscount + j + 1; i++)
-                {
-                    startlocation[i] = Tools[i].Location.X;
-                }
             }     
           
          rightscrolltimer.Start();      
