@@ -380,7 +380,7 @@ namespace ServiceManager
        private void LoadComboBox1()
        {
 
-           for (int i = 0; i < 3; i++)
+           for (int i = 0; i < comboBox1String.Length; i++)
            {
                comboBox1.Items.Add(comboBox1String[i]);
            }
@@ -409,7 +409,7 @@ namespace ServiceManager
                string[] comboBox2String = new string[2];
                comboBox2String[0] = "Start";
                comboBox2String[1] = "Restart";
-               for (int i = 0; i < 2; i++)
+               for (int i = 0; i < comboBox2String.Length; i++)
                {
                    comboBox2.Items.Add(comboBox2String[i]);
                }
@@ -421,7 +421,7 @@ namespace ServiceManager
                 comboBox2String[0] = "Start";
                 comboBox2String[1] = "Restart";
                 comboBox2String[2] = "Stop";
-                for (int i = 0; i < 3; i++)
+                for (int i = 0; i < comboBox2String.Length; i++)
                 {
                     comboBox2.Items.Add(comboBox2String[i]);
                 }

@@ -15,7 +15,7 @@ namespace ServiceManager
         {
            
             tableLayoutPanel1.Controls.Clear();
-            for (int j = 0; j < 5; j++)
+            for (int j = 0; j < tableLabels.Length; j++)
             {
                 // Slots are cleared so labels from the previously shown server are not kept when
                 // the table is rebuilt for the focused one.

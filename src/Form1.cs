@@ -241,13 +241,13 @@ namespace ServiceManager
             servicePageServerLabel = new Label[3];
             servicePageServerPicture = new PictureBox[3];
 
-            for (int i = 0; i < 3; i++)
+            for (int i = 0; i < configurePageServer.Length; i++)
             {
                 ConfigurePageServerAddition(i, "");
                 configurePageServer[i].Hide();
             }
 
-            for (int i = 0; i < 3; i++)
+            for (int i = 0; i < servicePageServer.Length; i++)
             {
                 ServicePageServerAddition(i, "");
                 servicePageServer[i].Hide();
