@@ -68,7 +68,7 @@ namespace ServiceManager
         private void locationtimer_Tick(object sender, EventArgs e)
         {
         }
-        private void downloadmorefreetoolstimer_Tick(object sender, EventArgs e)
+        private void leftscrolltimer_Tick(object sender, EventArgs e)
         {
             try
             {
@@ -143,7 +143,7 @@ namespace ServiceManager
                 toolsinitialized = false;
             }
         }
-        private void downloadfreetoolsrighttimer_Tick(object sender, EventArgs e)
+        private void rightscrolltimer_Tick(object sender, EventArgs e)
         {
             int nulltoolscount = toolscount % 3;
             if (nulltoolscount != 0) { nulltoolscount = 3 - nulltoolscount; }
